@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class zonaDeMuerteRADemo : MonoBehaviour
+{
+    Vector3 posicionJugador;
+
+    void Start()
+    {
+        posicionJugador = jugadorControlador.instance.transform.position;
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "jugador")
+        {
+            Debug.Log("tocoi");
+            jugadorControladorRA.instance.transform.position = posicionJugador;
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using UnityEngine;
+
+public class resultado35_opc3 : MonoBehaviour
+{
+
+    public GameObject elementoPadre;
+
+    public static resultado35_opc3 instance;
+
+    public int valorAsignado3; 
+    public string juegoEnModoConstructor = "no";
+
+    void Awake(){
+        instance = this;
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        validarSiEstaEnModoConstructor();
+    }
+
+
+    void OnTriggerEnter2D(Collider2D other){
+        if(juegoEnModoConstructor == "no"){
+            if(other.tag == "jugador"){
+
+                int rsp = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+                if(valorAsignado3 == rsp){
+                    aumentarPuntos();
+                    mostrarEfectoPorAcierto();
+                    registrarMetricasPorAciertos();
+                    siguienteOperacion();
+                    aumentarCantidadAciertosSeguidos();
+                    nivelControlador.instance.mostrarIconoDeAcierto();
+                }else{
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+                    eliminarNumeroRespuestaCorrecta.instance.eliminarRespuestaCorrectaDespuesDeError(valorAsignado3);
+                    restarPuntos();
+                    restarVidasJugador();
+                    mostrarEfectoPorFalla();
+                    registrarMetricasPorFalla();
+                    resetearCantidadAciertosSeguidos();
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+                }
+            }
+        }
+    }
+  
+
+
+
+
+
+    void aumentarPuntos(){
+        nivelControlador.instance.monedasRecolectadas += 50;
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    void mostrarEfectoPorAcierto(){
+        elementoPadre.SetActive(false);
+
+        GameObject destello = Instantiate(imagenResultados.instance.destelloAcierto,transform.position,transform.rotation);
+        Destroy(destello,0.55f);
+        audioControlador.instance.reproducirEfectoDeSonido(14);
+    }
+
+    void registrarMetricasPorAciertos(){
+        nivelControlador.instance.aciertos++;
+    }
+
+    void siguienteOperacion(){
+        nivelControlador.instance.mostrarSiguienteOperacion();
+        uiControlador.instance.actualizarOperacionMatematicaUI();
+    }
+
+    void aumentarCantidadAciertosSeguidos(){
+        nivelControlador.instance.cantidadAciertosSeguidos++;
+
+        switch (nivelControlador.instance.cantidadAciertosSeguidos) {
+            case 4:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 7:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 9:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            default:
+                break;
+        }
+    }
+
+
+    void restarPuntos(){
+        if(nivelControlador.instance.monedasRecolectadas >= 10){
+            nivelControlador.instance.monedasRecolectadas -= 10;
+        }else{
+            nivelControlador.instance.monedasRecolectadas = 0;
+        }
+
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+
+    void restarVidasJugador(){
+        jugadorControlVidas.instance.restarVidasAlJugador();
+    }
+
+    
+    void mostrarEfectoPorFalla(){
+        int rsp = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+        if(valorAsignado3 == rsp){
+            elementoPadre.SetActive(false);
+        }
+
+        GameObject cohete = Instantiate(imagenResultados.instance.explosion2,transform.position,transform.rotation);
+        Destroy(cohete,0.27f);
+        audioControlador.instance.reproducirEfectoDeSonido(13);
+    }
+
+
+    void registrarMetricasPorFalla(){
+        nivelControlador.instance.errores++;
+    }
+
+
+    void resetearCantidadAciertosSeguidos(){
+        nivelControlador.instance.cantidadAciertosSeguidos = 0;
+    }
+
+
+    public void validarSiEstaEnModoConstructor(){
+        if(PlayerPrefs.HasKey("juego_en_modo_constructor")){
+            juegoEnModoConstructor = PlayerPrefs.GetString("juego_en_modo_constructor");
+            if(juegoEnModoConstructor == "si"){
+                juegoEnModoConstructor = "si";
+            }else if(juegoEnModoConstructor == "no"){
+                juegoEnModoConstructor = "no";
+            }
+        }else{
+            juegoEnModoConstructor = "no";
+        }
+    }
+}

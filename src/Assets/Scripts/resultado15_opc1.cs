@@ -1,0 +1,176 @@
+using UnityEngine;
+
+public class resultado15_opc1 : MonoBehaviour
+{
+    public static resultado15_opc1 instance;
+    public GameObject elementoPadre;
+
+    public int valorAsignado1;
+
+    public string juegoEnModoConstructor = "no";
+
+    void Awake()
+    {
+        instance = this;
+    }
+    void Start()
+    {
+        validarSiEstaEnModoConstructor();
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+
+    {
+        if (juegoEnModoConstructor == "no")
+        {
+            if (other.tag == "jugador")
+            {
+                int operacion = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+                if (valorAsignado1 == operacion)
+                {
+                    aumentarPuntos();
+                    mostrarEfectoPorAcierto();
+                    registrarMetricasPorAciertos();
+                    siguienteOperacion();
+                    aumentarCantidadAciertosSeguidos();
+
+                    nivelControlador.instance.mostrarIconoDeAcierto();
+
+                }
+                else
+                {
+                    //mostrar panel de respuesta errada
+
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+
+                    // eliminar despues de cierto tiempo la respuesta correcta no seleccionada
+
+                    eliminarNumeroRespuestaCorrecta.instance.eliminarRespuestaCorrectaDespuesDeError(valorAsignado1);
+
+                    restarPuntos();
+                    restarVidasJugador();
+                    mostrarEfectoPorFalla();
+                    registrarMetricasPorFalla();
+                    resetearCantidadAciertosSeguidos();
+
+
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+
+                }
+
+            }
+        }
+        
+    }
+
+    void aumentarPuntos()
+    {
+        nivelControlador.instance.monedasRecolectadas += 50;
+
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    void mostrarEfectoPorAcierto()
+    {
+
+        elementoPadre.SetActive(false);
+        GameObject destello = Instantiate(imagenResultados.instance.destelloAcierto,transform.position,transform.rotation);
+        Destroy(destello,0.55f);
+
+        audioControlador.instance.reproducirEfectoDeSonido(14);
+
+    }
+
+    void registrarMetricasPorAciertos()
+    {
+        nivelControlador.instance.aciertos++;
+    }
+
+    void siguienteOperacion()
+    {
+        nivelControlador.instance.mostrarSiguienteOperacion();
+        uiControlador.instance.actualizarOperacionMatematicaUI();
+    }
+
+    void aumentarCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos++;
+
+        if (nivelControlador.instance.cantidadAciertosSeguidos == 4)
+        {
+            nivelControlador.instance.mostrarTextoDeMotivacion = true;
+        } else if (nivelControlador.instance.cantidadAciertosSeguidos == 7)
+        {
+            nivelControlador.instance.mostrarTextoDeMotivacion = true;
+        }else if(nivelControlador.instance.cantidadAciertosSeguidos == 9)
+        {
+            nivelControlador.instance.mostrarTextoDeMotivacion = true;
+        }
+    }
+
+    void restarPuntos()
+    {
+        if(nivelControlador.instance.monedasRecolectadas >= 10)
+        {
+            nivelControlador.instance.monedasRecolectadas -= 10;
+        }else
+        {
+            nivelControlador.instance.monedasRecolectadas = 0;
+        }
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    void restarVidasJugador()
+    {
+        jugadorControlVidas.instance.restarVidasAlJugador();
+    }
+
+    void mostrarEfectoPorFalla()
+    {
+
+        int operacion = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+        if (valorAsignado1 == operacion)
+        {
+            elementoPadre.SetActive(false);
+        }
+          GameObject destello = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
+        Destroy(destello, 0.27f);
+
+        audioControlador.instance.reproducirEfectoDeSonido(13);
+
+
+    }
+
+    void registrarMetricasPorFalla()
+    {
+        nivelControlador.instance.errores++;
+    }
+
+    void resetearCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos = 0;
+    }
+
+    public void validarSiEstaEnModoConstructor()
+    {
+        if (PlayerPrefs.HasKey("juego_en_modo_constructor"))
+        {
+            juegoEnModoConstructor = PlayerPrefs.GetString("juego_en_modo_constructor");
+
+            if (juegoEnModoConstructor == "si")
+            {
+                juegoEnModoConstructor = "si";
+            }
+            else if (juegoEnModoConstructor == "no")
+            {
+                juegoEnModoConstructor = "no";
+            }
+        }
+        else
+        {
+            juegoEnModoConstructor = "no";
+        }
+    }
+
+}

@@ -1,0 +1,167 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class resultado12_opc1 : MonoBehaviour
+{
+    public static resultado12_opc1 instance;
+
+    public GameObject elementoPadre;
+
+    public string juegoEnModoConstructor = "no";
+
+    public int valorAsignado1;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    void Start()
+    {
+        validarSiEstaEnModoConstructor();
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (juegoEnModoConstructor == "no" && other.tag == "jugador")
+        {
+            int factorOculto = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+            if(valorAsignado1 == factorOculto)
+            {
+                aumentarPuntos();
+                mostrarEfectoPorAcierto();
+                registrarMetricasPorAciertos();
+                siguienteOperacion();
+                aumentarCantidadAciertosSeguidos();
+                nivelControlador.instance.mostrarIconoDeAcierto();
+            }
+            else
+            {
+                nivelControlador.instance.mostrarPanelRespuestaErrada();
+                eliminarNumeroRespuestaCorrecta.instance.eliminarRespuestaCorrectaDespuesDeError(valorAsignado1);
+                restarPuntos();
+                restarVidasJugador();
+                mostrarEfectoPorFalla();
+                registrarMetricasPorFalla();
+                resetearCantidadAciertosSeguidos();
+                nivelControlador.instance.mostrarPanelRespuestaErrada();
+            }
+        }
+    }
+
+    void aumentarPuntos()
+    {
+        nivelControlador.instance.monedasRecolectadas = nivelControlador.instance.monedasRecolectadas + 50;
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    void mostrarEfectoPorAcierto()
+    {
+        elementoPadre.SetActive(false);
+        GameObject nuevoEfecto = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
+        Destroy(nuevoEfecto, 0.55f);
+        audioControlador.instance.reproducirEfectoDeSonido(14);
+    }
+
+    void registrarMetricasPorAciertos()
+    {
+        nivelControlador.instance.aciertos = nivelControlador.instance.aciertos + 1;
+    }
+
+    void siguienteOperacion()
+    {
+        nivelControlador.instance.mostrarSiguienteOperacion();
+        uiControlador.instance.actualizarOperacionMatematicaUI();
+    }
+
+    void aumentarCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos = nivelControlador.instance.cantidadAciertosSeguidos + 1;
+
+        switch (nivelControlador.instance.cantidadAciertosSeguidos)
+        {
+            case 4:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 7:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 9:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+        }
+    }
+
+    void restarPuntos()
+    {
+        if (nivelControlador.instance.monedasRecolectadas >= 10)
+        {
+            nivelControlador.instance.monedasRecolectadas = nivelControlador.instance.monedasRecolectadas - 10;
+        }
+        else
+        {
+            nivelControlador.instance.monedasRecolectadas = 0;
+        }
+
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    void restarVidasJugador()
+    {
+        jugadorControlVidas.instance.restarVidasAlJugador();
+    }
+
+    void mostrarEfectoPorFalla()
+    {
+        int factorOculto = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+        if (valorAsignado1 == factorOculto)
+        {
+            elementoPadre.SetActive(false);
+        }
+
+        GameObject nuevoExplosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
+        Destroy(nuevoExplosion, 0.27f);
+
+        if(SceneManager.GetActiveScene().name == "tablaDel2")
+        {
+            audioControlador.instance.reproducirEfectoDeSonido(22);
+        }
+        else
+        {
+            audioControlador.instance.reproducirEfectoDeSonido(13);
+        }
+    }
+
+    void registrarMetricasPorFalla()
+    {
+        nivelControlador.instance.errores = nivelControlador.instance.errores + 1;
+    }
+
+    void resetearCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos = 0;
+    }
+
+    public void validarSiEstaEnModoConstructor()
+    {
+        if(PlayerPrefs.HasKey("juego_en_modo_constructor"))
+        {
+            juegoEnModoConstructor = PlayerPrefs.GetString("juego_en_modo_constructor");
+
+            if (juegoEnModoConstructor == "si")
+            {
+                this.juegoEnModoConstructor = "si";
+            }
+            else if (juegoEnModoConstructor == "no")
+            {
+                this.juegoEnModoConstructor = "no";
+            }
+        }
+        else
+        {
+            juegoEnModoConstructor = "no";
+        }
+    }
+}

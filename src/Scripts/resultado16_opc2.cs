@@ -1,0 +1,177 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class resultado16_opc2 : MonoBehaviour
+{
+    public static resultado16_opc2 instance;
+
+    public GameObject elementoPadre;
+    public int valorAsignado2;
+
+    public string juegoEnModoConstructor = "no";
+
+    private void Awake()
+    {
+        instance = this;
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        validarSiEstaEnModoConstructor();
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (juegoEnModoConstructor == "no")
+        {
+
+            if (other.tag == "jugador")
+            {
+
+                int resultado = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+                if (valorAsignado2 == resultado)
+                {
+                    aumentarPuntos();
+                    mostrarEfectoPorAcierto();
+                    registrarMetricasPorAciertos();
+                    siguienteOperacion();
+                    aumentarCantidadAciertosSeguidos();
+                    nivelControlador.instance.mostrarIconoDeAcierto();
+                }
+                else
+                {
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+                    eliminarNumeroRespuestaCorrecta.instance.eliminarRespuestaCorrectaDespuesDeError(valorAsignado2);
+
+                    restarPuntos();
+                    restarVidasJugador();
+                    mostrarEfectoPorFalla();
+                    registrarMetricasPorFalla();
+                    resetearCantidadAciertosSeguidos();
+
+                    nivelControlador.instance.mostrarPanelRespuestaErrada();
+                }
+            }
+        }
+    }
+
+    private void aumentarPuntos()
+    {
+        nivelControlador.instance.monedasRecolectadas += 50;
+        uiControlador.instance.actualizarContadorMonedasUI();
+
+    }
+
+    private void mostrarEfectoPorAcierto()
+    {
+        elementoPadre.SetActive(false);
+
+        GameObject efectoDestello = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
+        Destroy(efectoDestello, 0.55f);
+
+        audioControlador.instance.reproducirEfectoDeSonido(14);
+    }
+
+    private void registrarMetricasPorAciertos()
+    {
+        nivelControlador.instance.aciertos += 1;
+    }
+
+    private void siguienteOperacion()
+    {
+        nivelControlador.instance.mostrarSiguienteOperacion();
+        uiControlador.instance.actualizarOperacionMatematicaUI();
+    }
+
+    private void aumentarCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos += 1;
+
+        switch (nivelControlador.instance.cantidadAciertosSeguidos)
+        {
+            case 4:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 7:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+            case 9:
+                nivelControlador.instance.mostrarTextoDeMotivacion = true;
+                break;
+        }
+    }
+
+    private void restarPuntos()
+    {
+        if (nivelControlador.instance.monedasRecolectadas >= 10)
+        {
+            nivelControlador.instance.monedasRecolectadas -= 10;
+        }
+        else
+        {
+            nivelControlador.instance.monedasRecolectadas = 0;
+        }
+
+        uiControlador.instance.actualizarContadorMonedasUI();
+    }
+
+    private void restarVidasJugador()
+    {
+        jugadorControlVidas.instance.restarVidasAlJugador();
+    }
+
+    private void mostrarEfectoPorFalla()
+    {
+        int resultado = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
+
+        if (valorAsignado2 == resultado)
+        {
+            elementoPadre.SetActive(false);
+        }
+
+        GameObject efectoExplosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
+        Destroy(efectoExplosion, 0.27f);
+
+        if (SceneManager.GetActiveScene().name == "tablaDel2")
+        {
+            audioControlador.instance.reproducirEfectoDeSonido(22);
+        }
+        else
+        {
+            audioControlador.instance.reproducirEfectoDeSonido(13);
+        }
+    }
+
+    private void registrarMetricasPorFalla()
+    {
+        nivelControlador.instance.errores += 1;
+    }
+
+    private void resetearCantidadAciertosSeguidos()
+    {
+        nivelControlador.instance.cantidadAciertosSeguidos = 0;
+    }
+
+    public void validarSiEstaEnModoConstructor()
+    {
+        if (PlayerPrefs.HasKey("juego_en_modo_constructor"))
+        {
+            juegoEnModoConstructor = PlayerPrefs.GetString("juego_en_modo_constructor");
+
+
+            if (juegoEnModoConstructor == "si")
+            {
+                juegoEnModoConstructor = "si";
+            }
+            else if (juegoEnModoConstructor == "no")
+            {
+                juegoEnModoConstructor = "no";
+            }
+        }
+        else
+        {
+            juegoEnModoConstructor = "no";
+        }
+    }
+}
