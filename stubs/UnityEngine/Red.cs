@@ -1,0 +1,132 @@
+// Stand-in for Unity's UnityEngine.Networking (real HTTP through HttpClient; the setting
+// SERVIDOR_JUEGO replaces scheme and host of every URL), UnityEngine.SceneManagement,
+// UnityEngine.AI (an agent that walks straight to its destination) and UnityEngine.Android.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using UnityEngine;
+
+namespace UnityEngine
+{
+    public class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> campos = new List<KeyValuePair<string, string>>();
+        public void AddField(string clave, string valor) { campos.Add(new KeyValuePair<string, string>(clave, valor ?? "")); }
+        public void AddField(string clave, int valor) { AddField(clave, valor.ToString()); }
+    }
+}
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler { public string text { get; internal set; } = ""; }
+    public class DownloadHandlerBuffer : DownloadHandler { }
+    public class UploadHandler { internal byte[] datos; }
+    public class UploadHandlerRaw : UploadHandler { public UploadHandlerRaw(byte[] datos) { this.datos = datos; } }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+        static readonly HttpClient cliente = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+
+        public string url, method;
+        public DownloadHandler downloadHandler = new DownloadHandlerBuffer();
+        public UploadHandler uploadHandler;
+        public Result result { get; private set; } = Result.InProgress;
+        public string error { get; private set; }
+        public long responseCode { get; private set; }
+        public bool isDone { get { return result != Result.InProgress; } }
+        HttpContent contenido;
+        readonly Dictionary<string, string> cabeceras = new Dictionary<string, string>();
+
+        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
+        public static UnityWebRequest Post(string url, WWWForm form)
+        {
+            return new UnityWebRequest(url, "POST") { contenido = new FormUrlEncodedContent(form.campos) };
+        }
+        public static UnityWebRequest Get(string url) { return new UnityWebRequest(url, "GET"); }
+        public void SetRequestHeader(string nombre, string valor) { cabeceras[nombre] = valor; }
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            Task tarea = Enviar();
+            // The frame waits for the answer, so that a request is done when its coroutine resumes.
+            return new UnityWebRequestAsyncOperation { terminado = () => { tarea.Wait(); return true; } };
+        }
+
+        async Task Enviar()
+        {
+            string servidor = Environment.GetEnvironmentVariable("SERVIDOR_JUEGO");
+            if (string.IsNullOrEmpty(servidor)) { Fallar("Cannot resolve destination host"); return; }
+            var uri = new Uri(url);
+            string destino = servidor.TrimEnd('/') + uri.PathAndQuery;
+            try
+            {
+                var mensaje = new HttpRequestMessage(new HttpMethod(method), destino);
+                if (uploadHandler != null)
+                {
+                    contenido = new ByteArrayContent(uploadHandler.datos);
+                    if (cabeceras.TryGetValue("Content-Type", out var tipo)) contenido.Headers.TryAddWithoutValidation("Content-Type", tipo);
+                }
+                mensaje.Content = contenido;
+                foreach (var c in cabeceras.Where(c => c.Key != "Content-Type")) mensaje.Headers.TryAddWithoutValidation(c.Key, c.Value);
+                var respuesta = await cliente.SendAsync(mensaje).ConfigureAwait(false);
+                responseCode = (long)respuesta.StatusCode;
+                downloadHandler.text = await respuesta.Content.ReadAsStringAsync().ConfigureAwait(false);
+                if (respuesta.IsSuccessStatusCode) result = Result.Success;
+                else { error = "HTTP/1.1 " + responseCode + " " + respuesta.ReasonPhrase; result = Result.ProtocolError; }
+            }
+            catch (Exception ex) { Fallar(ex.Message); }
+        }
+
+        void Fallar(string mensaje) { error = mensaje; result = Result.ConnectionError; }
+        public void Dispose() { }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get; internal set; }
+    }
+    public enum LoadSceneMode { Single }
+
+    public static class SceneManager
+    {
+        public static Scene GetActiveScene() { return new Scene { name = Motor.escenaActiva }; }
+        public static void LoadScene(string nombre) { Motor.escenaPorCargar = nombre; }
+        public static void LoadScene(string nombre, LoadSceneMode modo) { LoadScene(nombre); }
+    }
+}
+
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : Behaviour, IMovil
+    {
+        public float speed = 3.5f, stoppingDistance;
+        public bool isStopped, updateRotation = true, updateUpAxis = true;
+        public Vector3 destination;
+        bool conDestino;
+        public bool SetDestination(Vector3 destino) { destination = destino; conDestino = true; return true; }
+        public float remainingDistance { get { return conDestino ? Vector3.Distance(transform.position, destination) : 0; } }
+        public void Mover(float dt)
+        {
+            if (!enabled || isStopped || !conDestino || remainingDistance <= stoppingDistance) return;
+            transform.position = Vector3.MoveTowards(transform.position, destination, speed * dt);
+        }
+    }
+}
+
+namespace UnityEngine.Android
+{
+    public static class Permission
+    {
+        public const string Microphone = "android.permission.RECORD_AUDIO";
+        public static bool HasUserAuthorizedPermission(string permiso) { return true; }
+        public static void RequestUserPermission(string permiso) { }
+    }
+}
