@@ -142,8 +142,9 @@ app.MapFallback("{*ruta}", (HttpContext ctx) =>
     return Texto(ctx, "NoEncontrado");
 });
 
+app.Start();
 Console.WriteLine($"Servidor de prueba escuchando en http://127.0.0.1:{puerto}");
-app.Run();
+app.WaitForShutdown();
 return 0;
 
 // The level list, in the shape listarNivelesPropios/listarNivelesCompartidos parse ("json" is the level object).

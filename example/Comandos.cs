@@ -1,0 +1,91 @@
+// The host's commands: what a player's finger, keyboard and voice do to the running scene.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Ejemplo
+{
+    public static class Comandos
+    {
+        public const string Ayuda = "pulsar <objeto> <metodo> [arg] | escribir <objeto> <texto> | elegir <objeto> <indice> | tocar <objeto> [otro] | " +
+            "tecla <tecla> <segundos> | decir <texto> | colocar <pieza> <x> <y> | esperar <segundos> | ver | salir";
+
+        // Runs one command line and answers what it did.
+        public static string Ejecutar(string linea)
+        {
+            string[] p = linea.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (p.Length == 0) return "";
+            string resto = p.Length > 1 ? linea.Trim().Substring(p[0].Length).Trim() : "";
+            string respuesta;
+            switch (p[0])
+            {
+                case "pulsar": respuesta = Pulsar(Objeto(p[1]), p[2].Split(' ')[0], p[2].Contains(' ') ? p[2].Substring(p[2].IndexOf(' ') + 1) : null); break;
+                case "escribir": Objeto(p[1]).GetComponent<TMP_InputField>().text = p.Length > 2 ? p[2] : ""; respuesta = "escrito"; break;
+                case "elegir": Objeto(p[1]).GetComponent<TMP_Dropdown>().value = int.Parse(p[2]); respuesta = "elegido"; break;
+                case "tocar":
+                    GameObject otro = p.Length > 2 ? Objeto(p[2]) : Jugador();
+                    Anfitrion.Tocar(otro, Objeto(p[1]));
+                    respuesta = otro.name + " toca " + p[1]; break;
+                case "tecla":
+                    var tecla = (KeyCode)Enum.Parse(typeof(KeyCode), p[1], true);
+                    Anfitrion.Tecla(tecla, true);
+                    Anfitrion.Esperar(p.Length > 2 ? Numero(p[2]) : Anfitrion.paso);
+                    Anfitrion.Tecla(tecla, false);
+                    respuesta = "tecla " + tecla; break;
+                case "decir": Anfitrion.Decir(resto); respuesta = "dicho: " + resto; break;
+                case "colocar": respuesta = Escenas.Colocar(p[1], p[2]); break;
+                case "esperar": Anfitrion.Esperar(Numero(p[1])); respuesta = "esperado " + p[1] + " s"; break;
+                case "ver": return Ver();
+                case "ayuda": return Ayuda;
+                default: return "orden desconocida. " + Ayuda;
+            }
+            Anfitrion.Fotograma();
+            return respuesta;
+        }
+
+        static float Numero(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        public static GameObject Jugador()
+        {
+            return GameObject.FindGameObjectWithTag("jugador") ?? GameObject.FindGameObjectWithTag("Player");
+        }
+
+        // The named object: an active one first, else an inactive one of the scene.
+        public static GameObject Objeto(string nombre)
+        {
+            return GameObject.Find(nombre) ?? Anfitrion.Objetos().FirstOrDefault(g => g.name == nombre)
+                ?? throw new ArgumentException("no hay ningún objeto '" + nombre + "' en la escena");
+        }
+
+        // What a UI button's onClick does: calls the public method of a script on that object.
+        public static string Pulsar(GameObject objeto, string metodo, string argumento)
+        {
+            int n = argumento == null ? 0 : 1;
+            foreach (var c in objeto.GetComponents<MonoBehaviour>())
+            {
+                MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(x => x.Name == metodo && x.GetParameters().Length == n);
+                if (m == null) continue;
+                object[] args = n == 0 ? new object[0] : new[] { Convert.ChangeType(argumento, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+                Anfitrion.Llamar(c, metodo, args);
+                return "pulsado " + objeto.name + "." + metodo;
+            }
+            throw new ArgumentException(objeto.name + " no tiene el método público " + metodo);
+        }
+
+        // The scene's name and its active texts, as a player reads the screen.
+        public static string Ver()
+        {
+            var sb = new StringBuilder("Escena: " + SceneManager.GetActiveScene().name);
+            foreach (var t in UnityEngine.Object.FindObjectsOfType<TMP_Text>().Where(t => t.enabled && !string.IsNullOrWhiteSpace(t.text)))
+                sb.Append("\n  " + t.name + ": " + t.text.Replace("\n", " "));
+            foreach (var t in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(t => t.enabled && !string.IsNullOrWhiteSpace(t.text)))
+                sb.Append("\n  " + t.name + ": " + t.text.Replace("\n", " "));
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,56 @@
+// Test helper: a fresh game for each test (new PlayerPrefs folder, no objects, the example's
+// scene builders), and the server stand-in started once on a free loopback port.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Ejemplo;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Juego : IDisposable
+{
+    static Process servidor;
+    static readonly object candado = new object();
+
+    protected Juego(bool conServidor = true)
+    {
+        lock (candado)
+        {
+            if (conServidor && servidor == null) IniciarServidor();
+        }
+        Environment.SetEnvironmentVariable("SERVIDOR_JUEGO", conServidor ? Servidor : null);
+        Environment.SetEnvironmentVariable("DATOS_JUEGO", Path.Combine(Path.GetTempPath(), "juego-pruebas", Guid.NewGuid().ToString("N")));
+        Anfitrion.Reiniciar();
+        UnityEngine.Debug.mostrar = false;
+        Escenas.Registrar();
+    }
+
+    protected static string Servidor;
+
+    static void IniciarServidor()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        string dll = Path.Combine(AppContext.BaseDirectory, "servidorJuego", "servidor.dll");
+        servidor = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + puerto) { RedirectStandardOutput = true, UseShellExecute = false });
+        servidor.StandardOutput.ReadLine();
+        System.Threading.Tasks.Task.Run(() => servidor.StandardOutput.ReadToEnd());
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { servidor.Kill(); } catch (InvalidOperationException) { } };
+        Servidor = "http://127.0.0.1:" + puerto;
+    }
+
+    // Loads a scene and runs its first frame (Start).
+    protected static void Abrir(string escena) { Anfitrion.Cargar(escena); Anfitrion.Fotograma(); }
+    protected static string Hacer(string orden) { return Comandos.Ejecutar(orden); }
+    protected static GameObject Objeto(string nombre) { return Comandos.Objeto(nombre); }
+    protected static string Escena { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+    public void Dispose() { Assert.Empty(Anfitrion.excepciones); }
+}
