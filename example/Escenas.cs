@@ -27,6 +27,9 @@ namespace Ejemplo
         static partial void RegistrarMiniJuegos();
         static partial void RegistrarRitmo();
         static partial void RegistrarConstructor();
+        // The enemies and hazards of a level scene, added by the table builders once the level's
+        // own objects (player, nivelControlador, uiControlador) stand.
+        static partial void PonerEnemigos(string escena);
 
         // The constructor's "place": a palette piece copied under LevelManager.
         public static string Colocar(string pieza, string posicion)
