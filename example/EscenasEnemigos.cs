@@ -201,7 +201,9 @@ namespace Ejemplo
                 bombas.quienColocaLaBomba = cuerpo;
                 bombas.tiempoVidaBomba = 2;
                 bombas.bombaPrefab = new[] { Gatillo(Anfitrion.Prefab("huevo")) };
-                bombas.bombaPrefab[0].AddComponent<huevoAtacaJugador>().fuerzaRebote = 5;
+                // huevoAtacaJugador bounces the player the way enemigoFinal walks: the other bosses' eggs only hurt
+                if (script == typeof(enemigoFinal)) bombas.bombaPrefab[0].AddComponent<huevoAtacaJugador>().fuerzaRebote = 5;
+                else bombas.bombaPrefab[0].AddComponent<quitarVidasJugador>();
                 bombas.efectoExplosionBomba = Anfitrion.Prefab("explosionHuevo");
                 Gatillo(Objeto("campoDeFuerza", grupo), 150, 0).AddComponent<campoDeFuerza>().resistenciaTotalCampoDeFuerza = 3;
                 Gatillo(Objeto("activarEnemigoFinal"), 135, 0).AddComponent<habilitarEnemigoFinal>().enemigoFinal = grupo;
