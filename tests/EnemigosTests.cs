@@ -38,6 +38,18 @@ public class EnemigosTests : Juego
     }
 
     [Fact]
+    public void LaBolaDeNieveSaleHaciaDondeMiraElJugador()
+    {
+        Abrir("tablaDel2");
+        Hacer("tecla LeftArrow 0.1");
+        Hacer("tecla Space");
+
+        Hacer("esperar 0.5");
+
+        Assert.True(Objeto("bolaDeNieve(Clone)").transform.position.x < Comandos.Jugador().transform.position.x - 3);
+    }
+
+    [Fact]
     public void UnBloqueDeHieloQueCaeEnLaZonaDeMuerteNoDevuelveAlEnemigo()
     {
         Abrir("tablaDel2");
