@@ -942,6 +942,7 @@ public class script_controlador : MonoBehaviour
             textPuntaje.text = puntaje.ToString();
             if(vidas > 1){ vidas--; } else { vidas = 0; 
                 // cambiar a la escena resumen nivel
+                DontDestroyOnLoad(gameObject);
                 SceneManager.LoadScene(nombreEscenaResumen);
             }
             textVidas.text = vidas.ToString();

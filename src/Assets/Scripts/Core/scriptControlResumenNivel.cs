@@ -29,6 +29,7 @@ public class scriptControlResumenNivel : MonoBehaviour
             textAciertos.text = valorAciertos.ToString() + " - " + porcentajeAciertos.ToString() + "%";
             textFallas.text = valorFallos.ToString() + " - " + porcentajeFallos.ToString() + "%";
             textPuntos.text = valorPuntos.ToString();
+            DestroyImmediate(gameController.gameObject);
         }
     }
 
