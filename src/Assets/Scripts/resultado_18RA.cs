@@ -48,7 +48,7 @@ public class resultado_18RA : MonoBehaviour
             }
 
             //Si no hay hijos activos es porque ya todas fueron tocadas por el jugador
-            if (!numero10.activeSelf && !numero12.activeSelf && !numero14.activeSelf && !numero16.activeSelf)
+            if ((!numero10 || !numero10.activeSelf) && (!numero12 || !numero12.activeSelf) && (!numero14 || !numero14.activeSelf) && (!numero16 || !numero16.activeSelf))
             {
                 validarFinalizacionDelNivel();
             }

@@ -111,7 +111,7 @@ public class nivelControladorRA : MonoBehaviour {
 
     private void Start() {
 
-        posicionJugador = jugadorControlador.instance.transform.position;
+        posicionJugador = jugadorControladorRA.instance.transform.position;
         jugadorControladorRA.instance.transform.position = posicionJugador;
 
         CheckAndRequestMicrophonePermission();
@@ -151,7 +151,7 @@ public class nivelControladorRA : MonoBehaviour {
 
         if (PlayerPrefs.HasKey("vidas")) {
 
-            jugadorControlVidas.instance.vidasActuales = PlayerPrefs.GetInt("vidas");
+            jugadorControlVidasRA.instance.vidasActuales = PlayerPrefs.GetInt("vidas");
             uiCanvasControladorRA.instance.actualizarContadorVidasUI();          
         }
 
@@ -930,7 +930,7 @@ public class nivelControladorRA : MonoBehaviour {
         PlayerPrefs.SetInt("monedas", monedasRecolectadas);
         PlayerPrefs.SetInt("gemas", gemasRecolectadas);
         PlayerPrefs.SetString("nivel_jugado", SceneManager.GetActiveScene().name);
-        PlayerPrefs.SetInt("vidas", jugadorControlVidas.instance.vidasActuales);
+        PlayerPrefs.SetInt("vidas", jugadorControlVidasRA.instance.vidasActuales);
 
         PlayerPrefs.SetInt(SceneManager.GetActiveScene().name + "_monedas", monedasRecolectadas);
         PlayerPrefs.SetFloat(SceneManager.GetActiveScene().name + "_tiempo", tiempoDelNivel);

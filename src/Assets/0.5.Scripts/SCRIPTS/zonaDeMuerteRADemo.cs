@@ -6,7 +6,7 @@ public class zonaDeMuerteRADemo : MonoBehaviour
 
     void Start()
     {
-        posicionJugador = jugadorControlador.instance.transform.position;
+        posicionJugador = jugadorControladorRA.instance.transform.position;
     }
     void OnTriggerEnter(Collider other)
     {
