@@ -61,6 +61,7 @@ public class iniciarSesion : MonoBehaviour
 
     public void IniciarSesion()
     {
+        validarSesionUsuario = PlayerPrefs.GetString("estado_sesion", "inactiva"); // la sesion pudo cerrarse desde el panel de configuracion
         if (validarSesionUsuario == "inactiva")
         {
             string nombreUsuarioInactivo = "";
