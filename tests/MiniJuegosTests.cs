@@ -40,7 +40,7 @@ public class MiniJuegosTests : Juego
     static JsonElement Estadistica(string juego)
     {
         string json = new HttpClient().GetStringAsync(Servidor + "/scripts/sam/set-estadisticas-nivel.php").Result;
-        return JsonDocument.Parse(json).RootElement.EnumerateArray().Last(f => f.GetProperty("nombreNivelJugado").GetString() == juego);
+        return JsonDocument.Parse(json).RootElement.EnumerateArray().Last(f => f.TryGetProperty("nombreNivelJugado", out var n) && n.GetString() == juego);
     }
     static string[] Totales(JsonElement fila)
     {
