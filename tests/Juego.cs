@@ -1,11 +1,12 @@
 // Test helper: a fresh game for each test (new PlayerPrefs folder, no objects, the example's
 // scene builders), and the server stand-in started once on a free loopback port.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using Ejemplo;
 using UnityEngine;
 using Xunit;
@@ -14,14 +15,14 @@ using Xunit;
 
 public abstract class Juego : IDisposable
 {
-    static Process servidor;
+    static bool servidor;
     static readonly object candado = new object();
 
     protected Juego(bool conServidor = true)
     {
         lock (candado)
         {
-            if (conServidor && servidor == null) IniciarServidor();
+            if (conServidor && !servidor) { IniciarServidor(); servidor = true; }
         }
         Environment.SetEnvironmentVariable("SERVIDOR_JUEGO", conServidor ? Servidor : null);
         Environment.SetEnvironmentVariable("DATOS_JUEGO", Path.Combine(Path.GetTempPath(), "juego-pruebas", Guid.NewGuid().ToString("N")));
@@ -32,17 +33,20 @@ public abstract class Juego : IDisposable
 
     protected static string Servidor;
 
+    // The server stand-in runs inside the test process, so that it ends with it.
     static void IniciarServidor()
     {
         var l = new TcpListener(IPAddress.Loopback, 0);
         l.Start();
         int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
-        string dll = Path.Combine(AppContext.BaseDirectory, "servidorJuego", "servidor.dll");
-        servidor = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + puerto) { RedirectStandardOutput = true, UseShellExecute = false });
-        servidor.StandardOutput.ReadLine();
-        System.Threading.Tasks.Task.Run(() => servidor.StandardOutput.ReadToEnd());
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { servidor.Kill(); } catch (InvalidOperationException) { } };
+        MethodInfo principal = Assembly.Load("servidor").EntryPoint;
+        new Thread(() => principal.Invoke(null, new object[] { new[] { puerto.ToString() } })) { IsBackground = true }.Start();
+        for (int i = 0; i < 200; i++)
+        {
+            try { new TcpClient("127.0.0.1", puerto).Dispose(); break; }
+            catch (SocketException) { Thread.Sleep(50); }
+        }
         Servidor = "http://127.0.0.1:" + puerto;
     }
 
