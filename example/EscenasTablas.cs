@@ -120,6 +120,7 @@ namespace Ejemplo
             bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
 
             var pausa = Objeto("menuPausa").AddComponent<menuPausa>();
+            pausa.panelDepausa = Texto("panelDepausa", pausa.gameObject, "Pausa").gameObject;
             pausa.seleccionDeNivel = "escenaNiveles";
             pausa.menuPrincipal = "menuPrincipal";
             Rellenar(pausa);

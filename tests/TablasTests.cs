@@ -151,7 +151,7 @@ public class TablasTests : Juego
     }
 
     [Fact]
-    public void SinSonidosNiMusicaEnLaConfiguracionNadaDeEsoSuena()
+    public void SonidosYMusicaSuenanSegunLaConfiguracion()
     {
         Abrir("tablaDel4");
         Assert.True(Suena("musicaDeFondo"));
@@ -161,12 +161,20 @@ public class TablasTests : Juego
         Assert.True(Suena("efecto13"));
 
         PlayerPrefs.SetString("estado_sonidos", "off");
-        PlayerPrefs.SetString("estado_musica", "off");
         Abrir("tablaDel4");
         Tocar(Correcta());
         Tocar(Errada());
         Hacer("pulsar nivelControlador continuarJuegoDespuesDeError");
-        Hacer("esperar 2");
-        Assert.DoesNotContain(Objeto("audioControlador").GetComponentsInChildren<AudioSource>(), a => a.isPlaying);
+        Assert.DoesNotContain(audioControlador.instance.efectosDeSonido, a => a.isPlaying);
+        Assert.True(Suena("musicaDeFondo"));
+
+        PlayerPrefs.SetString("estado_sonidos", "on");
+        PlayerPrefs.SetString("estado_musica", "off");
+        Abrir("tablaDel4");
+        Tocar(Correcta());
+        Hacer("pulsar menuPausa pausarDesPausar");
+        Hacer("pulsar menuPausa pausarDesPausar");
+        Assert.True(Suena("efecto14"));
+        Assert.False(Suena("musicaDeFondo"));
     }
 }
