@@ -89,8 +89,12 @@ namespace Ejemplo
             nivel.textErrorResultado = Texto("textErrorResultado", nivel.panelErrorDeRespuesta, "");
             nivel.panelErrorDeRespuesta.SetActive(false);
             nivel.audiosOperacion = Enumerable.Range(0, 10).Select(i => Objeto("audioOperacionPor" + i, nivel.gameObject).AddComponent<AudioSource>()).ToArray();
+            nivel.textoBien = Prefab("textoBien", "¡Bien!");
+            nivel.textoGenial = Prefab("textoGenial", "¡Genial!");
+            nivel.textoBrutal = Prefab("textoBrutal", "¡Brutal!");
             Rellenar(nivel);
-            foreach (var g in new[] { nivel.textoBien, nivel.textoGenial, nivel.textoBrutal, nivel.iconoAcierto, nivel.iconoError }) g.SetActive(false);
+            nivel.iconoAcierto.SetActive(false);
+            nivel.iconoError.SetActive(false);
 
             var ui = Objeto("uiControlador").AddComponent<uiControlador>();
             ui.velocidadOcultamientoFondoNegro = 2f;
@@ -175,6 +179,13 @@ namespace Ejemplo
             var t = Objeto(nombre, padre).AddComponent<TextMeshProUGUI>();
             t.text = texto;
             return t;
+        }
+
+        static GameObject Prefab(string nombre, string texto)
+        {
+            GameObject g = Anfitrion.Prefab(nombre);
+            g.AddComponent<TextMeshProUGUI>().text = texto;
+            return g;
         }
 
         static System.Type Script(string clase) { return typeof(nivelControlador).Assembly.GetType(clase); }
