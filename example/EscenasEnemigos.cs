@@ -17,7 +17,6 @@ namespace Ejemplo
         {
             GameObject jugador = GameObject.FindGameObjectWithTag("jugador");
             Enemigos.AyudantesDelJugador(jugador);
-            Enemigos.Gatillo(Objeto("zonaDeMuerte"), -3, -20).AddComponent<zonaDeMuerte>();
             switch (escena)
             {
                 case "tablaDel2":
@@ -70,13 +69,12 @@ namespace Ejemplo
             public static void AyudantesDelJugador(GameObject jugador)
             {
                 var jc = jugador.GetComponent<jugadorControlador>();
-                if (jc.spriteRendererBolaRobot == null) jc.spriteRendererBolaRobot = Objeto("bolaRobot", jugador).AddComponent<SpriteRenderer>();
-                var bola = jc.spriteRendererBolaRobot.GetComponent<bolaRobotControlador>() ?? jc.spriteRendererBolaRobot.gameObject.AddComponent<bolaRobotControlador>();
+                var bola = jugador.GetComponentInChildren<bolaRobotControlador>() ?? Objeto("bolaRobot", jugador).AddComponent<bolaRobotControlador>();
                 bola.velocidadBala = 8;
                 bola.tiempoVidaBala = 2;
-                bola.bolaDeNievePrefab = Gatillo(Anfitrion.Prefab("bolaDeNieve"));
-                bola.bolaDeNievePrefab.tag = "bolaDeNieve";
-                var nieve = bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
+                if (bola.bolaDeNievePrefab == null) bola.bolaDeNievePrefab = Anfitrion.Prefab("bolaDeNieve");
+                Gatillo(bola.bolaDeNievePrefab).tag = "bolaDeNieve";
+                var nieve = bola.bolaDeNievePrefab.GetComponent<disparoBolaRobot>() ?? bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
                 nieve.explosion1 = Efecto("explosionBolaDeNieve");
                 nieve.enemigosCongelados = new[]
                 {
