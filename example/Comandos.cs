@@ -83,8 +83,6 @@ namespace Ejemplo
             var sb = new StringBuilder("Escena: " + SceneManager.GetActiveScene().name);
             foreach (var t in UnityEngine.Object.FindObjectsOfType<TMP_Text>().Where(t => t.enabled && !string.IsNullOrWhiteSpace(t.text)))
                 sb.Append("\n  " + t.name + ": " + t.text.Replace("\n", " "));
-            foreach (var t in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(t => t.enabled && !string.IsNullOrWhiteSpace(t.text)))
-                sb.Append("\n  " + t.name + ": " + t.text.Replace("\n", " "));
             foreach (var s in UnityEngine.Object.FindObjectsOfType<SpriteRenderer>().Where(s => s.enabled && s.sprite != null))
                 sb.Append("\n  " + s.name + " (imagen): " + s.sprite.name);
             return sb.ToString();

@@ -35,7 +35,8 @@ namespace UnityEngine
         // Builds objects as a scene load does: fields first, then Awake and OnEnable.
         public static void Construir(Action constructor) { Motor.Construir(constructor); }
 
-        // Two objects touch (or stop touching): OnTrigger*/OnCollision* to both objects' scripts.
+        // Two objects touch (or stop touching): OnTriggerEnter/Exit (2D unless a 3D collider is
+        // there) to both objects' scripts, the only contacts the scripts answer.
         public static void Tocar(GameObject a, GameObject b, bool salir = false)
         {
             if (a.GetComponent<Collider>() != null || b.GetComponent<Collider>() != null)
@@ -46,16 +47,8 @@ namespace UnityEngine
                 return;
             }
             Collider2D da = a.GetComponent<Collider2D>() ?? a.AddComponent<BoxCollider2D>(), db = b.GetComponent<Collider2D>() ?? b.AddComponent<BoxCollider2D>();
-            if (da.isTrigger || db.isTrigger)
-            {
-                string m = salir ? "OnTriggerExit2D" : "OnTriggerEnter2D";
-                Enviar(a, m, db); Enviar(b, m, da);
-            }
-            else
-            {
-                string m = salir ? "OnCollisionExit2D" : "OnCollisionEnter2D";
-                Enviar(a, m, new Collision2D { collider = db }); Enviar(b, m, new Collision2D { collider = da });
-            }
+            string m2 = salir ? "OnTriggerExit2D" : "OnTriggerEnter2D";
+            Enviar(a, m2, db); Enviar(b, m2, da);
         }
         static void Enviar(GameObject g, string metodo, object otro)
         {

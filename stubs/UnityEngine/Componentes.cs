@@ -12,34 +12,27 @@ namespace UnityEngine
         internal const float paso = 0.02f;
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return paso * timeScale; } }
-        public static float unscaledDeltaTime { get { return paso; } }
-        public static float fixedDeltaTime { get { return deltaTime; } }
-        public static int frameCount { get { return Motor.fotograma; } }
-        internal static void Avanzar() { time += deltaTime; unscaledTime += paso; }
-        internal static void Reiniciar() { time = 0; unscaledTime = 0; timeScale = 1f; }
+        internal static void Avanzar() { time += deltaTime; }
+        internal static void Reiniciar() { time = 0; timeScale = 1f; }
     }
 
-    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, W, S, X, Z, Return, LeftControl, Mouse0 }
+    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
     public static class Input
     {
         internal static readonly HashSet<KeyCode> pulsadas = new HashSet<KeyCode>(), bajadas = new HashSet<KeyCode>(), soltadas = new HashSet<KeyCode>();
-        public static bool GetKey(KeyCode k) { return pulsadas.Contains(k); }
+        static bool GetKey(KeyCode k) { return pulsadas.Contains(k); }
         public static bool GetKeyDown(KeyCode k) { return bajadas.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return soltadas.Contains(k); }
         public static bool GetKeyDown(string k) { return Enum.TryParse(k, true, out KeyCode c) && GetKeyDown(c); }
-        public static bool GetButtonDown(string boton) { return boton == "Jump" ? GetKeyDown(KeyCode.Space) : GetKeyDown(KeyCode.LeftControl); }
-        public static bool GetButton(string boton) { return boton == "Jump" ? GetKey(KeyCode.Space) : GetKey(KeyCode.LeftControl); }
+        public static bool GetButtonDown(string boton) { return boton == "Jump" && GetKeyDown(KeyCode.Space); }
         public static float GetAxisRaw(string eje)
         {
-            if (eje == "Horizontal") return (GetKey(KeyCode.RightArrow) || GetKey(KeyCode.D) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) || GetKey(KeyCode.A) ? 1 : 0);
-            if (eje == "Vertical") return (GetKey(KeyCode.UpArrow) || GetKey(KeyCode.W) ? 1 : 0) - (GetKey(KeyCode.DownArrow) || GetKey(KeyCode.S) ? 1 : 0);
-            return 0;
+            if (eje == "Horizontal") return (GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) ? 1 : 0);
+            return (GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.DownArrow) ? 1 : 0);
         }
         public static float GetAxis(string eje) { return GetAxisRaw(eje); }
-        public static bool GetMouseButtonDown(int b) { return GetKeyDown(KeyCode.Mouse0); }
         internal static void FinDeFotograma() { bajadas.Clear(); soltadas.Clear(); }
     }
 
@@ -49,7 +42,6 @@ namespace UnityEngine
         public static void Log(object m) { if (mostrar) Console.WriteLine("[log] " + m); }
         public static void LogWarning(object m) { if (mostrar) Console.WriteLine("[aviso] " + m); }
         public static void LogError(object m) { if (mostrar) Console.WriteLine("[error] " + m); }
-        public static void LogException(Exception e) { Motor.Registrar(e); }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -86,11 +78,10 @@ namespace UnityEngine
             }
             return datos;
         }
-        static void Poner(string clave, string valor) { Datos()[clave] = valor; Save(); }
-        public static void Save() { File.WriteAllLines(ruta, Datos().Select(p => Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(p.Value))); }
+        static void Poner(string clave, string valor) { Datos()[clave] = valor; Guardar(); }
+        static void Guardar() { File.WriteAllLines(ruta, Datos().Select(p => Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(p.Value))); }
         public static bool HasKey(string clave) { return Datos().ContainsKey(clave); }
-        public static void DeleteKey(string clave) { if (Datos().Remove(clave)) Save(); }
-        public static void DeleteAll() { Datos().Clear(); Save(); }
+        public static void DeleteKey(string clave) { if (Datos().Remove(clave)) Guardar(); }
         public static void SetString(string clave, string valor) { Poner(clave, "s" + valor); }
         public static void SetInt(string clave, int valor) { Poner(clave, "i" + valor); }
         public static void SetFloat(string clave, float valor) { Poner(clave, "f" + valor.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
@@ -100,18 +91,14 @@ namespace UnityEngine
         public static float GetFloat(string clave, float defecto = 0f) { string v = Leer(clave, 'f'); return v == null ? defecto : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
     }
 
-    public static class Screen { public static int width = 1920, height = 1080; }
-
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string t) { } }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
 
     public class Sprite : Object { }
     public class Material : Object { public Color color = Color.white; }
     public class AudioClip : Object { }
     public class AnimationClip : Object { }
-    public class TextAsset : Object { public string text = ""; }
 
     public struct Color32
     {
@@ -136,15 +123,14 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-        public int sortingOrder;
     }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public bool flipX, flipY;
+        public bool flipX;
         public Color color = Color.white;
     }
-    public class LineRenderer : Renderer { public int positionCount; public void SetPosition(int i, Vector3 p) { } }
+    public class LineRenderer : Renderer { public void SetPosition(int i, Vector3 p) { } }
 
     public class Camera : Behaviour
     {
@@ -162,39 +148,24 @@ namespace UnityEngine
     {
         public bool isTrigger;
     }
-    public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, offset; }
-    public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
-    public class CapsuleCollider2D : Collider2D { }
-    public class Collision2D
-    {
-        public Collider2D collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-    }
+    public class BoxCollider2D : Collider2D { }
+    public class CircleCollider2D : Collider2D { }
     public class Collider : Component { public bool enabled = true, isTrigger; }
     public class BoxCollider : Collider { }
-
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-    public enum ForceMode2D { Force, Impulse }
 
     // No physics: the body only moves its transform by its velocity each frame.
     public class Rigidbody2D : Component, IMovil
     {
         public Vector2 linearVelocity;
-        public float gravityScale = 1f, mass = 1f, angularVelocity;
-        public bool isKinematic, simulated = true, freezeRotation;
-        public RigidbodyType2D bodyType;
         public Vector2 position { get { return transform.position; } set { transform.position = value; } }
-        public void AddForce(Vector2 f, ForceMode2D modo = ForceMode2D.Force) { linearVelocity += f / mass; }
         public void MovePosition(Vector2 p) { transform.position = p; }
-        public void Mover(float dt) { if (simulated) transform.position += (Vector3)(linearVelocity * dt); }
+        public void Mover(float dt) { transform.position += (Vector3)(linearVelocity * dt); }
     }
 
     public class CharacterController : Component
     {
         public bool isGrounded = true;
         public void Move(Vector3 d) { transform.position += d; }
-        public bool SimpleMove(Vector3 v) { transform.position += v * Time.deltaTime; return true; }
     }
 
     public static class Physics { public static Vector3 gravity = new Vector3(0, -9.81f, 0); }
@@ -217,11 +188,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public readonly Dictionary<string, object> parametros = new Dictionary<string, object>();
-        public float speed = 1f;
-        public void SetTrigger(string n) { parametros[n] = "trigger"; }
-        public void ResetTrigger(string n) { parametros.Remove(n); }
         public void SetBool(string n, bool v) { parametros[n] = v; }
-        public bool GetBool(string n) { return parametros.TryGetValue(n, out var v) && v is bool b && b; }
         public void SetFloat(string n, float v) { parametros[n] = v; }
         public void SetInteger(string n, int v) { parametros[n] = v; }
         public void Play(string estado) { parametros["estado"] = estado; }
@@ -230,22 +197,16 @@ namespace UnityEngine
     {
         public AnimationClip clip;
         public bool isPlaying;
-        public bool Play() { isPlaying = true; return true; }
-        public bool Play(string n) { isPlaying = true; return true; }
-        public void Stop() { isPlaying = false; }
-        public void CrossFade(string n) { Play(n); }
+        public void CrossFade(string n) { isPlaying = true; }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, playOnAwake, mute;
-        public float volume = 1f, pitch = 1f, time;
+        public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Console.WriteLine("[sonido] " + name + (clip != null ? " (" + clip.name + ")" : "")); }
         public void PlayOneShot(AudioClip c) { Console.WriteLine("[sonido] " + name + " (" + c?.name + ")"); }
         public void Stop() { if (isPlaying) Console.WriteLine("[sonido detenido] " + name); isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = true; }
     }
 }

@@ -71,7 +71,7 @@ namespace UnityEngine
 
         internal static void Avanzar(Coroutine c)
         {
-            c.esperaA = null; c.esperaCorrutina = null; c.despiertaEn = 0; c.conTiempoReal = false;
+            c.esperaA = null; c.esperaCorrutina = null; c.despiertaEn = 0;
             while (!c.terminada)
             {
                 IEnumerator arriba = c.pila.Peek();
@@ -86,11 +86,9 @@ namespace UnityEngine
                 }
                 switch (arriba.Current)
                 {
-                    case WaitForSecondsRealtime wr: c.conTiempoReal = true; c.despiertaEn = Time.unscaledTime + wr.segundos; return;
                     case WaitForSeconds w: c.despiertaEn = Time.time + w.segundos; return;
                     case Coroutine otra: c.esperaCorrutina = otra; return;
                     case AsyncOperation op: c.esperaA = () => op.isDone; return;
-                    case CustomYieldInstruction cy: c.esperaA = () => !cy.keepWaiting; return;
                     case IEnumerator anidada: c.pila.Push(anidada); continue;
                     default: c.despiertaEn = -fotograma - 1; return;
                 }
@@ -102,7 +100,7 @@ namespace UnityEngine
             if (c.esperaCorrutina != null) return c.esperaCorrutina.terminada;
             if (c.esperaA != null) return c.esperaA();
             if (c.despiertaEn < 0) return fotograma >= -c.despiertaEn;
-            return (c.conTiempoReal ? Time.unscaledTime : Time.time) >= c.despiertaEn;
+            return Time.time >= c.despiertaEn;
         }
 
         // One frame of Unity's player loop.

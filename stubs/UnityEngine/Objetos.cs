@@ -13,7 +13,6 @@ namespace UnityEngine
         string nombre;
         internal bool destruido;
         public virtual string name { get { return nombre; } set { nombre = value; } }
-        public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
         public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destruido; }
         public static bool operator ==(Object a, Object b)
@@ -34,7 +33,6 @@ namespace UnityEngine
             T copia = (T)Clonador.Clonar(original, padre, (GameObject g) => { g.transform.position = posicion; g.transform.rotation = rotacion; });
             return copia;
         }
-        public static Object Instantiate(Object original, Vector3 posicion, Quaternion rotacion) { return Instantiate<Object>(original, posicion, rotacion); }
 
         public static void Destroy(Object o) { Destroy(o, 0f); }
         public static void Destroy(Object o, float t)
@@ -104,17 +102,11 @@ namespace UnityEngine
             if (!inactivos && !activeInHierarchy) return new T[0];
             return GetComponents<T>().Concat(transform.hijos.SelectMany(h => h.gameObject.GetComponentsInChildren<T>(inactivos))).ToArray();
         }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-            return default;
-        }
 
         public static GameObject Find(string nombre)
         {
             return Motor.Todos().FirstOrDefault(g => g.name == nombre && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string t) { return FindGameObjectWithTag(t); }
         public static GameObject FindGameObjectWithTag(string t) { return FindGameObjectsWithTag(t).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string t) { return Motor.Todos().Where(g => g.tag == t && g.activeInHierarchy).ToArray(); }
     }
@@ -131,7 +123,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool inactivos = false) { return gameObject.GetComponentInChildren<T>(inactivos); }
         public T[] GetComponentsInChildren<T>(bool inactivos = false) { return gameObject.GetComponentsInChildren<T>(inactivos); }
-        public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -148,24 +139,15 @@ namespace UnityEngine
             }
         }
         internal bool despierto, iniciado;
-        public bool isActiveAndEnabled { get { return habilitado && gameObject.activeInHierarchy; } }
+        internal bool isActiveAndEnabled { get { return habilitado && gameObject.activeInHierarchy; } }
     }
 
     public class YieldInstruction { }
-    public class CustomYieldInstruction : YieldInstruction, IEnumerator
-    {
-        public virtual bool keepWaiting { get { return false; } }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
     public class WaitForSeconds : YieldInstruction
     {
         internal float segundos;
         public WaitForSeconds(float segundos) { this.segundos = segundos; }
     }
-    public class WaitForSecondsRealtime : WaitForSeconds { public WaitForSecondsRealtime(float s) : base(s) { } }
-    public class WaitForEndOfFrame : YieldInstruction { }
     public class AsyncOperation : YieldInstruction
     {
         internal Func<bool> terminado = () => true;
@@ -177,7 +159,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> pila = new Stack<IEnumerator>();
         internal MonoBehaviour dueno;
         internal float despiertaEn;
-        internal bool conTiempoReal, terminada;
+        internal bool terminada;
         internal Func<bool> esperaA;
         internal Coroutine esperaCorrutina;
     }
@@ -185,10 +167,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal readonly List<Coroutine> corrutinas = new List<Coroutine>();
-        public bool useGUILayout = true;
-
-        public static void print(object mensaje) { Debug.Log(mensaje); }
-
         public Coroutine StartCoroutine(IEnumerator rutina)
         {
             var c = new Coroutine { dueno = this };
@@ -208,7 +186,6 @@ namespace UnityEngine
         public void InvokeRepeating(string metodo, float t, float cada) { invocaciones.Add((metodo, Time.time + t, cada)); }
         public void CancelInvoke() { invocaciones.Clear(); }
         public void CancelInvoke(string metodo) { invocaciones.RemoveAll(i => i.metodo == metodo); }
-        public bool IsInvoking(string metodo) { return invocaciones.Any(i => i.metodo == metodo); }
     }
 
     // Unity's "Instantiate": copies the object, its components' fields and its children, and

@@ -32,13 +32,11 @@ namespace UnityEngine.Networking
         public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
         static readonly HttpClient cliente = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
-        public string url, method;
+        readonly string url, method;
         public DownloadHandler downloadHandler = new DownloadHandlerBuffer();
         public UploadHandler uploadHandler;
         public Result result { get; private set; } = Result.InProgress;
         public string error { get; private set; }
-        public long responseCode { get; private set; }
-        public bool isDone { get { return result != Result.InProgress; } }
         HttpContent contenido;
         readonly Dictionary<string, string> cabeceras = new Dictionary<string, string>();
 
@@ -47,7 +45,6 @@ namespace UnityEngine.Networking
         {
             return new UnityWebRequest(url, "POST") { contenido = new FormUrlEncodedContent(form.campos) };
         }
-        public static UnityWebRequest Get(string url) { return new UnityWebRequest(url, "GET"); }
         public void SetRequestHeader(string nombre, string valor) { cabeceras[nombre] = valor; }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -74,10 +71,9 @@ namespace UnityEngine.Networking
                 mensaje.Content = contenido;
                 foreach (var c in cabeceras.Where(c => c.Key != "Content-Type")) mensaje.Headers.TryAddWithoutValidation(c.Key, c.Value);
                 var respuesta = await cliente.SendAsync(mensaje).ConfigureAwait(false);
-                responseCode = (long)respuesta.StatusCode;
                 downloadHandler.text = await respuesta.Content.ReadAsStringAsync().ConfigureAwait(false);
                 if (respuesta.IsSuccessStatusCode) result = Result.Success;
-                else { error = "HTTP/1.1 " + responseCode + " " + respuesta.ReasonPhrase; result = Result.ProtocolError; }
+                else { error = "HTTP/1.1 " + (int)respuesta.StatusCode + " " + respuesta.ReasonPhrase; result = Result.ProtocolError; }
             }
             catch (Exception ex) { Fallar(ex.Message); }
         }
@@ -93,13 +89,11 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
     }
-    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
         public static Scene GetActiveScene() { return new Scene { name = Motor.escenaActiva }; }
         public static void LoadScene(string nombre) { Motor.escenaPorCargar = nombre; }
-        public static void LoadScene(string nombre, LoadSceneMode modo) { LoadScene(nombre); }
     }
 }
 
@@ -107,16 +101,13 @@ namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour, IMovil
     {
-        public float speed = 3.5f, stoppingDistance;
-        public bool isStopped, updateRotation = true, updateUpAxis = true;
-        public Vector3 destination;
-        bool conDestino;
-        public bool SetDestination(Vector3 destino) { destination = destino; conDestino = true; return true; }
-        public float remainingDistance { get { return conDestino ? Vector3.Distance(transform.position, destination) : 0; } }
+        public float speed = 3.5f;
+        public bool updateRotation = true, updateUpAxis = true;
+        Vector3? destino;
+        public bool SetDestination(Vector3 d) { destino = d; return true; }
         public void Mover(float dt)
         {
-            if (!enabled || isStopped || !conDestino || remainingDistance <= stoppingDistance) return;
-            transform.position = Vector3.MoveTowards(transform.position, destination, speed * dt);
+            if (enabled && destino.HasValue) transform.position = Vector3.MoveTowards(transform.position, destino.Value, speed * dt);
         }
     }
 }
