@@ -123,8 +123,18 @@ namespace UnityEngine
     // Unity's JSON of public fields, through Newtonsoft.Json.
     public static class JsonUtility
     {
-        public static string ToJson(object o, bool bonito = false) { return Newtonsoft.Json.JsonConvert.SerializeObject(o, bonito ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None); }
-        public static T FromJson<T>(string json) { return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json); }
+        static readonly Newtonsoft.Json.JsonSerializerSettings soloCampos = new Newtonsoft.Json.JsonSerializerSettings { ContractResolver = new SoloCampos() };
+        public static string ToJson(object o, bool bonito = false) { return Newtonsoft.Json.JsonConvert.SerializeObject(o, bonito ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None, soloCampos); }
+        public static T FromJson<T>(string json) { return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json, soloCampos); }
+        // fields only, as Unity serializes (a Vector2's x and y, not its properties)
+        class SoloCampos : Newtonsoft.Json.Serialization.DefaultContractResolver
+        {
+            protected override List<System.Reflection.MemberInfo> GetSerializableMembers(Type t)
+            {
+                return t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                    .Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField), true)).Cast<System.Reflection.MemberInfo>().ToList();
+            }
+        }
     }
 
     public static class Resources

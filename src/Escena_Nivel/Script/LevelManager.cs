@@ -1438,7 +1438,7 @@ public class LevelManager : MonoBehaviour
     IEnumerator EnviarDatosDelNivelAlServidor(string json, string correoRegistrado)
     {
         convertirDataTime();
-        string datosCompletosDelNivel = "{\"jsonNivel\": " + json + ", \"correoUsuario\": \"" + correoRegistrado + "\", \"nombreNivel\": \"" + nombreNivelConstruidoParaJugar + "\", \"visualizacionDelNivel\": \"" + visualizacionDelNivelGuardado + "\", \"dateTimeDelJugador\": \"" + timestamp + "\", \"numeroDeTablaHaConstruir\": \"" + numeroDeTablaHaConstruir.ToString() + "\"}";
+        string datosCompletosDelNivel = "{\"jsonNivel\": " + json + ", \"correoUsuario\": \"" + correoRegistrado + "\", \"nombreNivel\": \"" + nombreConElQueSeGuardaElNuevoNivel + "\", \"visualizacionDelNivel\": \"" + visualizacionDelNivelGuardado + "\", \"dateTimeDelJugador\": \"" + timestamp + "\", \"numeroDeTablaHaConstruir\": \"" + numeroDeTablaHaConstruir.ToString() + "\"}";
 
         byte[] bodyRaw = Encoding.UTF8.GetBytes(datosCompletosDelNivel);
 
