@@ -256,6 +256,9 @@ namespace UnityEngine
 
         static object Remapear(object valor, Dictionary<Object, Object> mapa)
         {
+            // a copy's events are its own: listeners added at run time are not copied (Unity copies only those set in the editor)
+            for (Type t = valor?.GetType(); t != null; t = t.BaseType)
+                if (t == typeof(Events.UnityEvent) || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Events.UnityEvent<>)) return Activator.CreateInstance(valor.GetType());
             if (valor is Object o && mapa.TryGetValue(o, out var copia)) return copia;
             if (valor is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
             {

@@ -248,7 +248,7 @@ namespace UnityEngine
     {
         static System.Random azar = new System.Random();
         public static void InitState(int semilla) { azar = new System.Random(semilla); }
-        public static int Range(int min, int max) { return max <= min ? min : azar.Next(min, max); }
+        public static int Range(int min, int max) { return max == min ? min : max < min ? min - azar.Next(0, min - max) : azar.Next(min, max); } // min > max: (max, min], as Unity
         public static float Range(float min, float max) { return min + (float)azar.NextDouble() * (max - min); }
         public static float value { get { return (float)azar.NextDouble(); } }
     }
