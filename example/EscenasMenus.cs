@@ -74,8 +74,16 @@ namespace Ejemplo
             Poner<inactivarBotonesEnDemo>(Objeto("inactivarBotonesEnDemo"));
             var niveles = Objeto("menuNiveles").AddComponent<menuNiveles>();
             niveles.velocidadOcultamientoFondoNegro = 2f;
-            niveles.panelMostrarNivelesCreados = Poner<listarNivelesPropios>(MenusPanel("panelMostrarNivelesCreados")).gameObject;
-            niveles.panelMostrarNivelesCompartidos = Poner<listarNivelesCompartidos>(MenusPanel("panelMostrarNivelesCompartidos")).gameObject;
+            // the lists of built levels: one button per level, with its name
+            GameObject botonNivel = Anfitrion.Prefab("botonNivel");
+            botonNivel.AddComponent<Image>(); botonNivel.AddComponent<Button>(); botonNivel.AddComponent<RectTransform>();
+            Objeto("nombreNivel", botonNivel).AddComponent<TextMeshProUGUI>();
+            var propios = MenusPanel("panelMostrarNivelesCreados").AddComponent<listarNivelesPropios>();
+            var compartidos = MenusPanel("panelMostrarNivelesCompartidos").AddComponent<listarNivelesCompartidos>();
+            propios.levelButtonPrefab = compartidos.levelButtonPrefab = botonNivel;
+            Rellenar(propios); Rellenar(compartidos);
+            niveles.panelMostrarNivelesCreados = propios.gameObject;
+            niveles.panelMostrarNivelesCompartidos = compartidos.gameObject;
             Rellenar(niveles);
             // Buttons T3..T9 show their "active" sprite and text once the table before is passed.
             Button[] botones = { niveles.botonT3, niveles.botonT4, niveles.botonT5, niveles.botonT6, niveles.botonT7, niveles.botonT8, niveles.botonT9 };

@@ -22,28 +22,13 @@ public class ConstructorTests : Juego
         PlayerPrefs.SetString("usuario", correo);
         PlayerPrefs.SetString("estado_sesion", "activa");
         PlayerPrefs.SetString("juego_en_modo_demo", "si");
-        // the level menu's objects (escenaNiveles) that the constructor's jobs go through
-        Anfitrion.RegistrarEscena("menuNivelesDePrueba", () =>
-        {
-            Escenas.Objeto("wifiValidador").AddComponent<wifiValidador>();
-            Escenas.Poner<audioControladorMenu>(Escenas.Objeto("audioControladorMenu")).efectosDeSonido = new[] { Escenas.Objeto("clic").AddComponent<AudioSource>() };
-            var menu = Escenas.Poner<menuNiveles>(Escenas.Objeto("menuNiveles"));
-            GameObject boton = Anfitrion.Prefab("botonNivel");
-            boton.AddComponent<Image>(); boton.AddComponent<Button>(); boton.AddComponent<RectTransform>();
-            Escenas.Objeto("nombreNivel", boton).AddComponent<TextMeshProUGUI>();
-            menu.panelMostrarNivelesCreados.AddComponent<listarNivelesPropios>().levelButtonPrefab = boton;
-            menu.panelMostrarNivelesCompartidos.AddComponent<listarNivelesCompartidos>().levelButtonPrefab = boton;
-            Escenas.Rellenar(menu.panelMostrarNivelesCreados.GetComponent<listarNivelesPropios>());
-            Escenas.Rellenar(menu.panelMostrarNivelesCompartidos.GetComponent<listarNivelesCompartidos>());
-            foreach (var g in new[] { menu.panelConstructorNombreNivel, menu.panelMostrarNivelesCreados, menu.panelMostrarNivelesCompartidos, menu.panelConfirmarEliminacionDeNivel }) g.SetActive(false);
-        });
     }
 
     // The level menu in constructor mode: table 2, a name, continue; then the pieces and the save panel.
     string ConstruirYGuardar(string nombre, params string[] piezas)
     {
         PlayerPrefs.SetString("juego_en_modo_constructor", "si");
-        Abrir("menuNivelesDePrueba");
+        Abrir("escenaNiveles");
         Hacer("pulsar menuNiveles guardarNumeroDeLaTabla 2");
         Hacer("pulsar menuNiveles CambiarEscena tablaDel2");
         Hacer("escribir inputConstructorNombreNivel " + nombre);
@@ -68,7 +53,7 @@ public class ConstructorTests : Juego
     // The menu's list of own (or shared) levels: opens it and answers the names listed.
     static List<string> Listar(bool compartidos = false)
     {
-        Abrir("menuNivelesDePrueba");
+        Abrir("escenaNiveles");
         Hacer(compartidos ? "pulsar menuNiveles constructorAbrirPanelMostrarNivelesCompartidos" : "pulsar menuNiveles constructorAbrirPanelMostrarNivelesCreados");
         Hacer("esperar 0.1");
         return Botones().Select(b => b.transform.Find("nombreNivel").GetComponent<TextMeshProUGUI>().text).ToList();
@@ -243,7 +228,7 @@ public class ConstructorTests : Juego
     public void EnModoDemoSoloSeConstruyeLaTablaDel2ConLaPaletaLimitada()
     {
         PlayerPrefs.SetString("juego_en_modo_constructor", "si");
-        Abrir("menuNivelesDePrueba");
+        Abrir("escenaNiveles");
         Hacer("pulsar menuNiveles guardarNumeroDeLaTabla 3");
         Hacer("pulsar menuNiveles CambiarEscena tablaDel3");
         Assert.False(Objeto("panelConstructorNombreNivel").activeSelf);
