@@ -30,12 +30,11 @@ namespace Ejemplo
             Poner<eliminarNumeroRespuestaCorrecta>(Objeto("eliminarNumeroRespuestaCorrecta"));
 
             // opcionesresultadoN (resultadoN) with its options resultadoN_opc1..3 for each product of the
-            // table; no script answers 0, so its group (named as eliminarNumeroRespuestaCorrecta looks it
-            // up) takes the spare resultado11 scripts, as 11 is no product of these tables.
+            // table; the product 0 has the unnumbered scripts resultado and resultado_opc1..3.
             for (int m = 0; m <= 9; m++)
             {
                 int producto = tabla * m;
-                string clase = "resultado" + (producto == 0 ? 11 : producto);
+                string clase = "resultado" + (producto == 0 ? "" : producto.ToString());
                 GameObject grupo = Objeto("opcionesresultado" + producto);
                 grupo.transform.position = new Vector3(10 + 10 * m, 0, 0);
                 var opciones = new GameObject[3];
