@@ -1,62 +1,13 @@
-using UnityEngine;
-
 /// <summary>
-/// Enemigo volador 1 (etiqueta "enemigo1"): patrulla en el aire entre dos límites; su arma es cCreacionBalasEnemigos1,
-/// que dispara hacia donde él mira (caminaParaLaDerecha).
+/// Enemigo volador 1 (etiqueta "enemigo1"); su arma es cCreacionBalasEnemigos1.
 /// </summary>
-public class cEnemigo1Volador : MonoBehaviour
+public class cEnemigo1Volador : cEnemigoVolador
 {
     public static cEnemigo1Volador instance;
-    public float velocidadDeDesplazamiento;
-    public bool caminaParaLaDerecha;
-    public string juegoEnModoConstructor = "no";
-    public Transform limiteIzquierdo;
-    public Transform limiteDerecho;
-    private Rigidbody2D enemigo;
-    public SpriteRenderer spriteRendererEnemigo;
 
     private void Awake()
     {
         instance = this;
-        enemigo = GetComponent<Rigidbody2D>();
-        spriteRendererEnemigo = GetComponentInChildren<SpriteRenderer>();
-    }
-
-    void Start()
-    {
-        if (PlayerPrefs.HasKey("juego_en_modo_constructor"))
-        {
-            juegoEnModoConstructor = PlayerPrefs.GetString("juego_en_modo_constructor");
-        }
-        caminaParaLaDerecha = true;
-    }
-
-    void Update()
-    {
-        if (uiControlador.instance.estaActivoElPanelConLasOpcionesDeRespuesta == false && nivelControlador.instance.finalizoElNivel == false && juegoEnModoConstructor == "no")
-        {
-            if (caminaParaLaDerecha)
-            {
-                enemigo.linearVelocity = new Vector2(velocidadDeDesplazamiento, enemigo.linearVelocity.y);
-                spriteRendererEnemigo.flipX = false;
-                if (transform.position.x > limiteDerecho.position.x)
-                {
-                    caminaParaLaDerecha = false;
-                }
-            }
-            else
-            {
-                enemigo.linearVelocity = new Vector2(-velocidadDeDesplazamiento, enemigo.linearVelocity.y);
-                spriteRendererEnemigo.flipX = true;
-                if (transform.position.x < limiteIzquierdo.position.x)
-                {
-                    caminaParaLaDerecha = true;
-                }
-            }
-        }
-        else
-        {
-            enemigo.linearVelocity = new Vector2(0f, 0f);
-        }
+        prepararEnemigo();
     }
 }
