@@ -1,5 +1,5 @@
-// The start: does Unity's part. Loads the first scene (menuPrincipal, or the one named on the
-// command line), runs frames and reads commands, one a line, from standard input.
+// The start: does Unity's part. Loads a program's first scene (menuPrincipal, or the rhythm game's
+// escena_principal named on the command line), runs frames and reads commands, one a line, from standard input.
 using System;
 using UnityEngine;
 
@@ -9,8 +9,14 @@ namespace Ejemplo
     {
         public static void Main(string[] args)
         {
+            string primera = args.Length > 0 ? args[0] : "menuPrincipal";
+            if (primera != "menuPrincipal" && primera != "escena_principal")
+            {
+                Console.Error.WriteLine("El juego empieza en menuPrincipal (por defecto) o en escena_principal (el juego de ritmo); el resto se alcanza desde los menús.");
+                Environment.Exit(2);
+            }
             Escenas.Registrar();
-            Anfitrion.Cargar(args.Length > 0 ? args[0] : "menuPrincipal");
+            Anfitrion.Cargar(primera);
             Anfitrion.Fotograma();
             Console.WriteLine("Escena: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + ". Escribe 'ayuda' para ver las órdenes.");
             string linea;
