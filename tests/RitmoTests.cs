@@ -43,10 +43,12 @@ public class RitmoTests : Juego
         Abrir("escena_principal");
         Objeto("controlador").GetComponent<script_controlador>().vidas = 1;
 
-        Responder(0, "dos");
+        Responder(0, "cero");
+        Responder(1, "dos");
+        Responder(2, "hola");
 
-        Assert.Equal("escenaResumenNivel", Escena);
-        Assert.Equal("2 0 - 0% 1 - 10% 0", Texto("tablaJugada") + " " + Texto("textAciertos") + " " + Texto("textFallas") + " " + Texto("textPuntos"));
+        Assert.Equal("escenaResumenNivel", Escena);   // percentages of the three operations played
+        Assert.Equal("2 2 - 67% 1 - 33% 15", Texto("tablaJugada") + " " + Texto("textAciertos") + " " + Texto("textFallas") + " " + Texto("textPuntos"));
 
         Hacer("pulsar resumen ReleerEscena escena_principal");
         Assert.Equal("escena_principal", Escena);

@@ -22,8 +22,8 @@ public class scriptControlResumenNivel : MonoBehaviour
             int valorFallos = gameController.fallas;
             int valorPuntos = gameController.puntaje;
             int totalOperacionesJugadas = gameController.totalOperacionesRealizadas;
-            float porcentajeAciertos = Mathf.Round((valorAciertos / 10f) * 100);
-            float porcentajeFallos = Mathf.Round((valorFallos / 10f) * 100);
+            float porcentajeAciertos = Mathf.Round((valorAciertos / (float)totalOperacionesJugadas) * 100);
+            float porcentajeFallos = Mathf.Round((valorFallos / (float)totalOperacionesJugadas) * 100);
 
             tablaJugada.text = valorTablaJugada.ToString();
             textAciertos.text = valorAciertos.ToString() + " - " + porcentajeAciertos.ToString() + "%";
