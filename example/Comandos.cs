@@ -77,7 +77,7 @@ namespace Ejemplo
             throw new ArgumentException(objeto.name + " no tiene el método público " + metodo);
         }
 
-        // The scene's name and its active texts, as a player reads the screen.
+        // The scene's name, its active texts and images and the player's position, as a player reads the screen.
         public static string Ver()
         {
             var sb = new StringBuilder("Escena: " + SceneManager.GetActiveScene().name);
@@ -85,6 +85,9 @@ namespace Ejemplo
                 sb.Append("\n  " + t.name + ": " + t.text.Replace("\n", " "));
             foreach (var s in UnityEngine.Object.FindObjectsOfType<SpriteRenderer>().Where(s => s.enabled && s.sprite != null))
                 sb.Append("\n  " + s.name + " (imagen): " + s.sprite.name);
+            GameObject jugador = Jugador();
+            if (jugador != null)
+                sb.Append("\n  " + jugador.name + " (posición): " + jugador.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + ", " + jugador.transform.position.y.ToString("0.0", CultureInfo.InvariantCulture));
             return sb.ToString();
         }
     }

@@ -1,8 +1,9 @@
 // The enemies, hazards and the player's helpers of the level scenes, added by the table builders
 // once the level's own objects stand. Each script is placed as its folder suggests: the tablaDel1
 // and tablaDel2 skeletons, the first flying enemy and the moving platform in tablaDel2; the
-// 7_caballeros knights, the other flying enemies and the clouds in tablaDel3; the bosses of the
-// Scripts folder in tablaDel7 and tablaDel8; the tablaDel9 boss in tablaDel9.
+// 7_caballeros knights, the other flying enemies and the clouds in tablaDel3; the tablaDel9 boss in
+// tablaDel7..9 (the player's stomps and snowballs reach enemigoFinal.instance, so its copies
+// cEnemigoFinal and cEnemigoFinal1 stand in no scene).
 // An enemy is a group (what the snowball, the attack from above and the thaw switch off and on)
 // holding the body that carries the script and the tag, and its limits or patrol points.
 using System;
@@ -56,9 +57,7 @@ namespace Ejemplo
                     nubes.objetos[0].tag = "nube";
                     if (Camera.main == null) Objeto("Main Camera", null, "MainCamera").AddComponent<Camera>();
                     break;
-                case "tablaDel7": Enemigos.Jefe(typeof(cEnemigoFinal1)); break;
-                case "tablaDel8": Enemigos.Jefe(typeof(cEnemigoFinal)); break;
-                case "tablaDel9": Enemigos.Jefe(typeof(enemigoFinal)); break;
+                case "tablaDel7": case "tablaDel8": case "tablaDel9": Enemigos.Jefe(); break;
             }
         }
 
@@ -178,11 +177,11 @@ namespace Ejemplo
 
             // The boss, hidden until the player reaches its trigger, with its bombs (eggs) and the
             // force field that the snowballs must break before it can be hurt.
-            public static void Jefe(Type script)
+            public static void Jefe()
             {
-                GameObject cuerpo = Cuerpo(script, "enemigoFinal", 150, 0, out GameObject grupo);
+                GameObject cuerpo = Cuerpo(typeof(enemigoFinal), "enemigoFinal", 150, 0, out GameObject grupo);
                 cuerpo.AddComponent<Rigidbody2D>();
-                dynamic c = cuerpo.AddComponent(script);
+                var c = cuerpo.AddComponent<enemigoFinal>();
                 c.velocidadDeDesplazamiento = 2f;
                 c.tiempoDeMovimiento = 3f;
                 c.tiempoDeEspera = 1f;
@@ -199,9 +198,7 @@ namespace Ejemplo
                 bombas.quienColocaLaBomba = cuerpo;
                 bombas.tiempoVidaBomba = 2;
                 bombas.bombaPrefab = new[] { Gatillo(Anfitrion.Prefab("huevo")) };
-                // huevoAtacaJugador bounces the player the way enemigoFinal walks: the other bosses' eggs only hurt
-                if (script == typeof(enemigoFinal)) bombas.bombaPrefab[0].AddComponent<huevoAtacaJugador>().fuerzaRebote = 5;
-                else bombas.bombaPrefab[0].AddComponent<quitarVidasJugador>();
+                bombas.bombaPrefab[0].AddComponent<huevoAtacaJugador>().fuerzaRebote = 5;
                 bombas.efectoExplosionBomba = Anfitrion.Prefab("explosionHuevo");
                 Gatillo(Objeto("campoDeFuerza", grupo), 150, 0).AddComponent<campoDeFuerza>().resistenciaTotalCampoDeFuerza = 3;
                 Gatillo(Objeto("activarEnemigoFinal"), 135, 0).AddComponent<habilitarEnemigoFinal>().enemigoFinal = grupo;

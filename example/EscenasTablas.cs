@@ -108,9 +108,16 @@ namespace Ejemplo
             jugador.AddComponent<Animator>();
             jugador.AddComponent<BoxCollider2D>();
             var control = jugador.AddComponent<jugadorControlador>();
+            control.jugador = jugador.transform;
+            control.RbJugador = jugador.AddComponent<Rigidbody2D>();
             control.velocidadDeMovimiento = 5;
             control.fueszaDeSalto = 10f;
+            control.fuerzaRebote = 5f;
+            control.duracionRebote = 0.5f;
+            control.fuerzaReboteAlAtacarEnemigo = 8f;
             control.partesDelJugador = new[] { Objeto("cuerpo", jugador) };
+            GameObject bolaRobot = Objeto("bolaRobot", jugador);
+            control.spriteRendererBolaRobot = bolaRobot.AddComponent<SpriteRenderer>();
             Rellenar(control);
             control.campoDeFuerzaJugador.SetActive(false);
             var vidas = jugador.AddComponent<jugadorControlVidas>();
@@ -118,7 +125,7 @@ namespace Ejemplo
             vidas.tiempoInmune = 1f;
             Rellenar(vidas);
             vidas.particulasMuereJugador.SetActive(false);
-            var bola = Poner<bolaRobotControlador>(Objeto("bolaRobot", jugador));
+            var bola = Poner<bolaRobotControlador>(bolaRobot);
             bola.bolaDeNievePrefab = Anfitrion.Prefab("bolaDeNieve");
             bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
 

@@ -63,13 +63,15 @@ public class EnemigosTests : Juego
     }
 
     [Fact]
-    public void AtacarAUnEnemigoDesdeArribaLoQuita()
+    public void AtacarAUnEnemigoDesdeArribaLoQuitaYHaceRebotarAlJugador()
     {
         Abrir("tablaDel2");
 
         Hacer("tocar enemigoEsqueleto zonaAtaqueJugador");
+        Hacer("esperar 0.5");
 
         Assert.False(Objeto("enemigoEsqueleto_grupo").activeSelf);
+        Assert.True(Comandos.Jugador().transform.position.y > 3);   // the stomp bounces the player up
     }
 
     [Fact]
@@ -86,9 +88,9 @@ public class EnemigosTests : Juego
     }
 
     [Fact]
-    public void ElJefeSoloPierdeVidasCuandoLasBolasDeNieveRompenSuCampoDeFuerza()
+    public void ElJefeSoloPierdeVidasCuandoLasBolasDeNieveRompenSuCampoDeFuerzaYCaeConCincoAtaques()
     {
-        Abrir("tablaDel9");
+        Abrir("tablaDel7");   // the boss of tablaDel7..9
         Hacer("tocar activarEnemigoFinal");
         Hacer("tocar enemigoFinal zonaAtaqueJugador");
         Assert.Equal(5, enemigoFinal.instance.vidasActuales);
@@ -103,6 +105,8 @@ public class EnemigosTests : Juego
 
         Assert.False(Objeto("campoDeFuerza").activeSelf);
         Assert.Equal(4, enemigoFinal.instance.vidasActuales);
+        for (int i = 0; i < 4; i++) Hacer("tocar enemigoFinal zonaAtaqueJugador");
+        Assert.False(Objeto("enemigoFinal_grupo").activeSelf);
     }
 
     [Fact]

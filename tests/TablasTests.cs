@@ -72,6 +72,22 @@ public class TablasTests : Juego
     }
 
     [Fact]
+    public void ElJugadorCaminaConLasFlechasYRebotaCuandoElEsqueletoLoAtaca()
+    {
+        Abrir("tablaDel2");
+        Transform jugador = Comandos.Jugador().transform;
+
+        Hacer("tecla RightArrow 1");
+        Assert.InRange(jugador.position.x, 4.5f, 5.5f);   // 5 units a second
+        Hacer("tecla LeftArrow 1");
+        Assert.InRange(jugador.position.x, -0.5f, 0.5f);
+
+        Hacer("tocar ataqueEsqueleto");
+        Hacer("esperar 1");
+        Assert.InRange(System.Math.Abs(jugador.position.x), 2f, 3f);   // thrown aside while the bounce lasts
+    }
+
+    [Fact]
     public void MonedaGemaYCorazonCuentan()
     {
         Abrir("tablaDel3");
