@@ -12,7 +12,7 @@ namespace Ejemplo
 {
     public static class Comandos
     {
-        public const string Ayuda = "pulsar <objeto> <metodo> [arg] | escribir <objeto> <texto> | elegir <objeto> <indice> | tocar <objeto> [otro] | " +
+        public const string Ayuda = "pulsar <objeto> <metodo> [arg] | pulsar <objeto o texto> | escribir <objeto> <texto> | elegir <objeto> <valor> | tocar <objeto> [otro] | " +
             "tecla <tecla> <segundos> | decir <texto> | colocar <pieza> <x> <y> | esperar <segundos> | ver | salir";
 
         // Runs one command line and answers what it did.
@@ -24,9 +24,12 @@ namespace Ejemplo
             string respuesta;
             switch (p[0])
             {
-                case "pulsar": respuesta = Pulsar(Objeto(p[1]), p[2].Split(' ')[0], p[2].Contains(' ') ? p[2].Substring(p[2].IndexOf(' ') + 1) : null); break;
+                case "pulsar": respuesta = p.Length > 2 && Boton(resto) == null ? Pulsar(Objeto(p[1]), p[2].Split(' ')[0], p[2].Contains(' ') ? p[2].Substring(p[2].IndexOf(' ') + 1) : null) : PulsarBoton(resto); break;
                 case "escribir": Objeto(p[1]).GetComponent<TMP_InputField>().text = p.Length > 2 ? p[2] : ""; respuesta = "escrito"; break;
-                case "elegir": Objeto(p[1]).GetComponent<TMP_Dropdown>().value = int.Parse(p[2]); respuesta = "elegido"; break;
+                case "elegir":
+                    var slider = Objeto(p[1]).GetComponent<UnityEngine.UI.Slider>();
+                    if (slider != null) slider.value = Numero(p[2]); else Objeto(p[1]).GetComponent<TMP_Dropdown>().value = int.Parse(p[2]);
+                    respuesta = "elegido"; break;
                 case "tocar":
                     GameObject otro = p.Length > 2 ? Objeto(p[2]) : Jugador();
                     Anfitrion.Tocar(otro, Objeto(p[1]));
@@ -70,11 +73,33 @@ namespace Ejemplo
             {
                 MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(x => x.Name == metodo && x.GetParameters().Length == n);
                 if (m == null) continue;
-                object[] args = n == 0 ? new object[0] : new[] { Convert.ChangeType(argumento, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+                object[] args = n == 0 ? new object[0] : new[] { Argumento(argumento, m.GetParameters()[0].ParameterType) };
                 Anfitrion.Llamar(c, metodo, args);
                 return "pulsado " + objeto.name + "." + metodo;
             }
             throw new ArgumentException(objeto.name + " no tiene el método público " + metodo);
+        }
+
+        // A GameObject argument names an object of the scene; any other is converted from the text.
+        static object Argumento(string texto, Type tipo)
+        {
+            if (tipo == typeof(GameObject)) return Objeto(texto);
+            try { return Convert.ChangeType(texto, tipo, CultureInfo.InvariantCulture); }
+            catch (Exception e) when (e is InvalidCastException || e is OverflowException) { throw new ArgumentException("'" + texto + "' no sirve como " + tipo.Name); }
+        }
+
+        // With no method: the Button in sight named so, or whose label shows that text (a listed level's name).
+        static UnityEngine.UI.Button Boton(string texto)
+        {
+            var botones = Anfitrion.Objetos().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UnityEngine.UI.Button>()).Where(b => b != null).ToList();
+            return botones.FirstOrDefault(b => b.name == texto) ?? botones.FirstOrDefault(b => texto != "" && b.GetComponentsInChildren<TMP_Text>().Any(t => t.text == texto));
+        }
+
+        static string PulsarBoton(string texto)
+        {
+            var boton = Boton(texto) ?? throw new ArgumentException("no hay ningún botón '" + texto + "' a la vista");
+            Anfitrion.Pulsar(boton);
+            return "pulsado " + boton.name + (boton.name == texto ? "" : " (" + texto + ")");
         }
 
         // The scene's name and its active texts, as a player reads the screen.

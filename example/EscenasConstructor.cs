@@ -28,8 +28,11 @@ namespace Ejemplo
             manager.panelMultiplicacionDeRepaso = Objeto("panelMultiplicacionDeRepaso", interfaz);
             manager.panelRectTransform = manager.panelMultiplicacionDeRepaso.AddComponent<RectTransform>();
             manager.panelRectTransform.localScale = Vector3.zero;
+            manager.objetoImagenDeFondo = Objeto("imagenDeFondo"); // the level's background, a child of LevelManager (saved with its sprite)
+            manager.objetoImagenDeFondo.AddComponent<SpriteRenderer>();
             Rellenar(manager);
             foreach (Transform hijo in gestor.transform.Cast<Transform>().ToList()) hijo.SetParent(interfaz.transform, false);
+            manager.objetoImagenDeFondo.transform.SetParent(gestor.transform, false);
             manager.panelOpcionesDeGuardado.SetActive(false);
             manager.panelResumen.SetActive(false);
             Objeto("Background", manager.sliderVisibilidadNivel.gameObject).AddComponent<Image>();
@@ -48,7 +51,10 @@ namespace Ejemplo
 
             Objeto("wifiValidador").AddComponent<wifiValidador>();
             Objeto("validarModoConstructor").AddComponent<validarModoConstructor>();
-            Poner<menuPausa>(Objeto("menuPausa")).panelDepausa.SetActive(false);
+            var pausa = Poner<menuPausa>(Objeto("menuPausa"));
+            pausa.panelDepausa.SetActive(false);
+            pausa.seleccionDeNivel = "escenaNiveles";
+            pausa.menuPrincipal = "menuPrincipal";
             Poner<imagenResultados>(Objeto("imagenResultados"));
             Objeto("eliminarNumeroRespuestaCorrecta").AddComponent<eliminarNumeroRespuestaCorrecta>();
 

@@ -40,9 +40,10 @@ public class ConstructorTests : Juego
         return PlayerPrefs.GetString("constructor_nombre_del_nivel");
     }
 
-    static void Guardar()
+    static void Guardar(bool compartir = false)
     {
         Hacer("pulsar LevelManager mostrarPanelOpcionesDeGuardado");
+        if (compartir) Hacer("elegir sliderVisibilidadNivel 1");
         Hacer("pulsar LevelManager validarSiHayRegistroDeUnNombreParaGuardarElNivel");
         Hacer("esperar 0.1");
     }
@@ -222,6 +223,27 @@ public class ConstructorTests : Juego
         Assert.True(File.Exists(Archivo(nombre, "compartidos")));
         Assert.Equal(1, nivelControlador.instance.aciertos);
         Assert.Equal("50", uiControlador.instance.textMonedas.text);
+    }
+
+    [Fact]
+    public void ElDeslizadorDeVisibilidadDecideSiElNivelGuardadoSeComparte()
+    {
+        string nombre = ConstruirYGuardar("nivelCompartido", "cPlataforma1 0 0");
+        Assert.DoesNotContain(nombre, EnElServidor("get-niveles-compartidos.php", "otro@correo.example"));
+
+        Guardar(compartir: true);
+        Assert.Contains(nombre, EnElServidor("get-niveles-compartidos.php", "otro@correo.example"));
+    }
+
+    [Fact]
+    public void UnNivelNuevoTrasVerLosCompartidosSeGuardaYSeListaComoPropio()
+    {
+        Listar(compartidos: true);
+        Hacer("pulsar menuNiveles constructorCerrarPanelMostrarNivelesCompartidos");
+        string nombre = ConstruirYGuardar("nivelTrasCompartidos", "cPlataforma1 0 0");
+
+        Assert.True(File.Exists(Archivo(nombre)));
+        Assert.Contains(nombre, Listar());
     }
 
     [Fact]

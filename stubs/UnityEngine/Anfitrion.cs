@@ -67,6 +67,15 @@ namespace UnityEngine
         // Calls a script's method as a UI event would (a button's onClick), logging what it throws.
         public static object Llamar(Component c, string metodo, params object[] argumentos) { return Motor.Mensaje(c, metodo, argumentos); }
 
+        // A finger presses a UI button, as Unity's Button does: its onClick (listeners added in code included)
+        // if it is active and interactable; what a listener throws is logged, as the event system does.
+        public static void Pulsar(UI.Button boton)
+        {
+            if (!boton.isActiveAndEnabled || !boton.interactable) return;
+            try { boton.onClick.Invoke(); }
+            catch (Exception ex) { Motor.Registrar(ex); }
+        }
+
         // Everything gone, as when the game is started anew (the tests' start).
         public static void Reiniciar()
         {

@@ -126,7 +126,15 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static T Load<T>(string ruta) where T : Object { var o = (T)Activator.CreateInstance(typeof(T), true); o.name = ruta; return o; }
+        // the blank placeholder of the asset, named after the path's file name (none at a folder's path, as in Unity)
+        public static T Load<T>(string ruta) where T : Object
+        {
+            string nombre = ruta.Substring(ruta.LastIndexOf('/') + 1);
+            if (nombre == "") return null;
+            var o = (T)Activator.CreateInstance(typeof(T), true);
+            o.name = nombre;
+            return o;
+        }
     }
 
     public class Renderer : Component

@@ -399,6 +399,7 @@ public class menuNiveles : MonoBehaviour
 
         textoConstructorMensajesNombreNivel.text = "";
         PlayerPrefs.SetString("constructor_nombre_del_nivel", constructorNombreNivel);
+        PlayerPrefs.SetString("tipo_de_nivel_cargado", "propio");
         nombreEscenaACargar = "constructorDeNiveles";
         panelConstructorNombreNivel.SetActive(false);
         SceneManager.LoadScene(nombreEscenaACargar);

@@ -1438,6 +1438,7 @@ public class LevelManager : MonoBehaviour
     IEnumerator EnviarDatosDelNivelAlServidor(string json, string correoRegistrado)
     {
         convertirDataTime();
+        visualizacionDelNivelGuardado = sliderVisibilidadNivel.value == 0 ? "privado" : "publico";
         string datosCompletosDelNivel = "{\"jsonNivel\": " + json + ", \"correoUsuario\": \"" + correoRegistrado + "\", \"nombreNivel\": \"" + nombreConElQueSeGuardaElNuevoNivel + "\", \"visualizacionDelNivel\": \"" + visualizacionDelNivelGuardado + "\", \"dateTimeDelJugador\": \"" + timestamp + "\", \"numeroDeTablaHaConstruir\": \"" + numeroDeTablaHaConstruir.ToString() + "\"}";
 
         byte[] bodyRaw = Encoding.UTF8.GetBytes(datosCompletosDelNivel);
