@@ -24,11 +24,14 @@ namespace Ejemplo
             string respuesta;
             switch (p[0])
             {
-                case "pulsar": respuesta = p.Length > 2 && Boton(resto) == null ? Pulsar(Objeto(p[1]), p[2].Split(' ')[0], p[2].Contains(' ') ? p[2].Substring(p[2].IndexOf(' ') + 1) : null) : PulsarBoton(resto); break;
+                case "pulsar":
+                    var boton = Boton(resto);
+                    respuesta = p.Length > 2 && boton == null ? Pulsar(Objeto(p[1]), p[2].Split(' ')[0], p[2].Contains(' ') ? p[2].Substring(p[2].IndexOf(' ') + 1) : null) : PulsarBoton(boton, resto); break;
                 case "escribir": Objeto(p[1]).GetComponent<TMP_InputField>().text = p.Length > 2 ? p[2] : ""; respuesta = "escrito"; break;
                 case "elegir":
-                    var slider = Objeto(p[1]).GetComponent<UnityEngine.UI.Slider>();
-                    if (slider != null) slider.value = Numero(p[2]); else Objeto(p[1]).GetComponent<TMP_Dropdown>().value = int.Parse(p[2]);
+                    GameObject elegido = Objeto(p[1]);
+                    var slider = elegido.GetComponent<UnityEngine.UI.Slider>();
+                    if (slider != null) slider.value = Numero(p[2]); else elegido.GetComponent<TMP_Dropdown>().value = int.Parse(p[2]);
                     respuesta = "elegido"; break;
                 case "tocar":
                     GameObject otro = p.Length > 2 ? Objeto(p[2]) : Jugador();
@@ -95,9 +98,9 @@ namespace Ejemplo
             return botones.FirstOrDefault(b => b.name == texto) ?? botones.FirstOrDefault(b => texto != "" && b.GetComponentsInChildren<TMP_Text>().Any(t => t.text == texto));
         }
 
-        static string PulsarBoton(string texto)
+        static string PulsarBoton(UnityEngine.UI.Button boton, string texto)
         {
-            var boton = Boton(texto) ?? throw new ArgumentException("no hay ningún botón '" + texto + "' a la vista");
+            if (boton == null) throw new ArgumentException("no hay ningún botón '" + texto + "' a la vista");
             Anfitrion.Pulsar(boton);
             return "pulsado " + boton.name + (boton.name == texto ? "" : " (" + texto + ")");
         }
