@@ -53,7 +53,8 @@ namespace Ejemplo
         // named after the field (strings, arrays and lists empty, as Unity serializes them).
         public static T Poner<T>(GameObject g) where T : Component
         {
-            T c = g.GetComponent<T>() ?? g.AddComponent<T>();
+            T c = g.GetComponent<T>();
+            if (c == null) c = g.AddComponent<T>();
             Rellenar(c);
             return c;
         }
