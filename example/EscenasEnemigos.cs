@@ -68,12 +68,14 @@ namespace Ejemplo
             public static void AyudantesDelJugador(GameObject jugador)
             {
                 var jc = jugador.GetComponent<jugadorControlador>();
-                var bola = jugador.GetComponentInChildren<bolaRobotControlador>() ?? Objeto("bolaRobot", jugador).AddComponent<bolaRobotControlador>();
+                var bola = jugador.GetComponentInChildren<bolaRobotControlador>();
+                if (bola == null) bola = Objeto("bolaRobot", jugador).AddComponent<bolaRobotControlador>();
                 bola.velocidadBala = 8;
                 bola.tiempoVidaBala = 2;
                 if (bola.bolaDeNievePrefab == null) bola.bolaDeNievePrefab = Anfitrion.Prefab("bolaDeNieve");
                 Gatillo(bola.bolaDeNievePrefab).tag = "bolaDeNieve";
-                var nieve = bola.bolaDeNievePrefab.GetComponent<disparoBolaRobot>() ?? bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
+                var nieve = bola.bolaDeNievePrefab.GetComponent<disparoBolaRobot>();
+                if (nieve == null) nieve = bola.bolaDeNievePrefab.AddComponent<disparoBolaRobot>();
                 nieve.explosion1 = Efecto("explosionBolaDeNieve");
                 nieve.enemigosCongelados = new[]
                 {
@@ -108,7 +110,9 @@ namespace Ejemplo
 
             public static GameObject Gatillo(GameObject g)
             {
-                (g.GetComponent<Collider2D>() ?? g.AddComponent<BoxCollider2D>()).isTrigger = true;
+                Collider2D colisionador = g.GetComponent<Collider2D>();
+                if (colisionador == null) colisionador = g.AddComponent<BoxCollider2D>();
+                colisionador.isTrigger = true;
                 return g;
             }
 
