@@ -30,16 +30,21 @@ public class crearBombasEnemigoFinal : MonoBehaviour
     private IEnumerator mostrarEfectoExplosion(float tiempoVida, Vector3 posicionSpawn)
     {
         // Esperar el tiempo de vida de la bomba
+        GameObject bomba = nuevaBomba;
         yield return new WaitForSeconds(tiempoVida);
-        if (existeUnaBombaActiva && nuevaBomba!= null)
+        if (existeUnaBombaActiva && bomba!= null)
         {
-            Vector3 posicionBomba = nuevaBomba.transform.position;
+            Vector3 posicionBomba = bomba.transform.position;
             Vector3 posicionExplosion = new Vector3(posicionBomba.x, posicionBomba.y + 2, posicionBomba.z);
             GameObject efectoExplosion = Instantiate(efectoExplosionBomba, posicionExplosion, Quaternion.identity);
             audioControlador.instance.reproducirEfectoDeSonido(12);
             // Destruir la bomba y el efecto de explosión después de un tiempo
-            Destroy(nuevaBomba,0);
+            Destroy(bomba,0);
             Destroy(efectoExplosion,0.25f);
+        }
+        if (object.ReferenceEquals(bomba, nuevaBomba))
+        {
+            existeUnaBombaActiva = false;
         }
     }
 }
