@@ -144,7 +144,7 @@ public class listarNivelesPropios : MonoBehaviour
                     }
                     DisplayLevels(localLevelsDictionary.Values);
                 }
-                catch (JsonReaderException jsonEx)
+                catch (Exception jsonEx)
                 {
                     Debug.LogError("Error al deserializar el JSON: " + jsonEx.Message);
                     textoNotificacionesNivelesCreados.text = "Error al procesar los niveles remotos";
