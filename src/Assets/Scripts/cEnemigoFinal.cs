@@ -39,6 +39,7 @@ public class cEnemigoFinal : MonoBehaviour
         caminaParaLaDerecha = true;
         contadorDeMovimientos = tiempoDeMovimiento;
         vidasActuales = vidasTotales;
+        validarSiEstaEnModoConstructor();
     }
 
     // Update is called once per frame
