@@ -33,7 +33,7 @@ public class campoDeFuerza : MonoBehaviour
 
         if (other.tag == "bolaDeNieve")
         {
-            Destroy(other);
+            Destroy(other.gameObject);
 
             resistenciaActualCampoDeFuerza--;
 
