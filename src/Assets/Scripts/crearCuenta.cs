@@ -186,6 +186,12 @@ public class crearCuenta : MonoBehaviour
                 Debug.Log("Error al enviar la solicitud: " + www.error);
                 textInformacion.text = textosInformativos[15];
                 textInformacion.color = new Color32(255, 59, 59, 255);
+                // Volver a habilitar los campos
+                inputNombre.interactable = true;
+                inputEmail.interactable = true;
+                inputContraseña.interactable = true;
+                dropdownPerfil.interactable = true;
+                dropdownEdad.interactable = true;
             }
             else
             {
