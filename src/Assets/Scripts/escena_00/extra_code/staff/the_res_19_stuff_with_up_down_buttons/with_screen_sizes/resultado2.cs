@@ -119,7 +119,7 @@ public class resultado2 : MonoBehaviour
 
             int numeroAzar = Random.Range(0,2); 
 
-            if(numeroAzar == 0)
+            if(numeroAzar == 0 || opcion1 > 100)
             {
                 valorRespuestaAleatoria1 = opcion2; 
             }
@@ -249,7 +249,7 @@ public class resultado2 : MonoBehaviour
 
             int numeroAzar = Random.Range(0,2); 
 
-            if(numeroAzar == 0)
+            if(numeroAzar == 0 || opcion1 > 100)
             {
                 valorRespuestaAleatoria2 = opcion2; 
             }
