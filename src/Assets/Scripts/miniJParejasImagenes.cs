@@ -283,32 +283,32 @@ public class miniJParejasImagenes : MonoBehaviour
     // ──────────────────────────────────────────────────────────
     public void clickBotonRespuesta1()
     {
-        validarSobreQueOperacionSeDioClick(textoBotonResultado1.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta1";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado1.text);
         inactivarBotonDeResultados();
     }
     public void clickBotonRespuesta2()
     {
-        validarSobreQueOperacionSeDioClick(textoBotonResultado2.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta2";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado2.text);
         inactivarBotonDeResultados();
     }
     public void clickBotonRespuesta3()
     {
-        validarSobreQueOperacionSeDioClick(textoBotonResultado3.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta3";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado3.text);
         inactivarBotonDeResultados();
     }
     public void clickBotonRespuesta4()
     {
-        validarSobreQueOperacionSeDioClick(textoBotonResultado4.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta4";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado4.text);
         inactivarBotonDeResultados();
     }
     public void clickBotonRespuesta5()
     {
-        validarSobreQueOperacionSeDioClick(textoBotonResultado5.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta5";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado5.text);
         inactivarBotonDeResultados();
     }
 
@@ -531,9 +531,29 @@ public class miniJParejasImagenes : MonoBehaviour
 
     public IEnumerator esperarUnTiempo()
     {
+        string operacionSeleccionada = botonDeLaOperacionSeleccionado;
+        string respuestaSeleccionada = botonDeLaRespuestaSeleccionado;
+        switch (operacionSeleccionada)
+        {
+            case "botonOperacoion1":
+                botonOperacion1.interactable = false;
+                break;
+            case "botonOperacoion2":
+                botonOperacion2.interactable = false;
+                break;
+            case "botonOperacoion3":
+                botonOperacion3.interactable = false;
+                break;
+            case "botonOperacoion4":
+                botonOperacion4.interactable = false;
+                break;
+            case "botonOperacoion5":
+                botonOperacion5.interactable = false;
+                break;
+        }
         // Esperar medio segundo
         yield return new WaitForSeconds(0.5f);
-        switch (botonDeLaOperacionSeleccionado)
+        switch (operacionSeleccionada)
         {
             case "botonOperacoion1":
                 GObotonOperacion1.SetActive(false);
@@ -551,7 +571,7 @@ public class miniJParejasImagenes : MonoBehaviour
                 GObotonOperacion5.SetActive(false);
                 break;
         }
-        switch (botonDeLaRespuestaSeleccionado)
+        switch (respuestaSeleccionada)
         {
             case "botonRespuesta1":
                 GObotonResultado1.SetActive(false);
