@@ -122,7 +122,7 @@ public class resultado40 : MonoBehaviour
                 int valor5_1_variable = Random.Range(valor5_1, valor5_2);
                 int valor5_2_variable = Random.Range(valor5_1Alt, valor5_2Alt);
 
-                if (Random.Range(0, 2) == 0)
+                if (Random.Range(0, 2) == 0 || valor5_1_variable > 100)
                 {
                     valorRespuestaAleatoria1 = valor5_2_variable;
 
@@ -261,7 +261,7 @@ public class resultado40 : MonoBehaviour
                     valor5_2_variable = Random.Range(valor5_1Alt, valor5_2Alt);
                 }
 
-                if (Random.Range(0, 2) == 0)
+                if (Random.Range(0, 2) == 0 || valor5_1_variable > 100)
                 {
                     valorRespuestaAleatoria2 = valor5_2_variable;
 
