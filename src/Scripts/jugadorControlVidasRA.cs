@@ -11,6 +11,7 @@ public class jugadorControlVidasRA : MonoBehaviour
     public int vidasMaximas;
     public float tiempoInmune;
     float contadortiempoInmune;
+    bool jugadorMuriendo;
 
     public GameObject particulasMuereJugador;
 
@@ -76,7 +77,7 @@ public class jugadorControlVidasRA : MonoBehaviour
     public void restarVidasAlJugador()
     {
 
-        if (contadortiempoInmune <= 0)
+        if (contadortiempoInmune <= 0 && !jugadorMuriendo)
         {
 
             vidasActuales -= 1;
@@ -89,6 +90,7 @@ public class jugadorControlVidasRA : MonoBehaviour
 
                 uiCanvasControladorRA.instance.textoGameOver.SetActive(true);
                 Instantiate(particulasMuereJugador, jugadorControladorRA.instance.transform.position + new Vector3(0, 1f, 0), jugadorControladorRA.instance.transform.rotation);
+                jugadorMuriendo = true;
                 StartCoroutine(esperarUnTiempo(3f));
 
             }
@@ -112,6 +114,7 @@ public class jugadorControlVidasRA : MonoBehaviour
 
         jugadorControladorRA.instance.partesDelJugador[0].SetActive(true);
         nivelControladorRA.instance.reaparecerJugador();
+        jugadorMuriendo = false;
 
 
     }
