@@ -126,7 +126,7 @@ public class jugadorControladorRA : MonoBehaviour
 
             float yStore = direccionMovimiento.y;
 
-            direccionMovimiento = modeloPersonaje.transform.forward * poderHerida;
+            direccionMovimiento = modeloPersonaje.transform.forward * poderHerida.x;
             direccionMovimiento.y = yStore;
 
 
