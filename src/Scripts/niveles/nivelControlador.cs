@@ -311,7 +311,7 @@ public class nivelControlador : MonoBehaviour
                 form.AddField("aciertos", aciertos);
                 form.AddField("fallas", errores);
                 form.AddField("operacionesTotales", cantidadDeOperacionesDelNivel);
-                form.AddField("tiempo", tiempoDelNivel.ToString());
+                form.AddField("tiempo", tiempoDelNivel.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 form.AddField("puntaje", monedasRecolectadas);
                 form.AddField("tabla", tablaJugada);
                 form.AddField("modo_juego", juegaVisualizandoElResultado);
