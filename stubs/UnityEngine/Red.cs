@@ -101,13 +101,15 @@ namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour, IMovil
     {
-        public float speed = 3.5f;
+        public float speed = 3.5f, stoppingDistance;
         public bool updateRotation = true, updateUpAxis = true;
         Vector3? destino;
+        public bool pathPending { get { return false; } } // the path is found at once
+        public float remainingDistance { get { return destino.HasValue ? Vector3.Distance(transform.position, destino.Value) : 0f; } }
         public bool SetDestination(Vector3 d) { destino = d; return true; }
         public void Mover(float dt)
         {
-            if (enabled && destino.HasValue) transform.position = Vector3.MoveTowards(transform.position, destino.Value, speed * dt);
+            if (enabled && destino.HasValue && remainingDistance > stoppingDistance) transform.position = Vector3.MoveTowards(transform.position, destino.Value, speed * dt);
         }
     }
 }
