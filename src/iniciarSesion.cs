@@ -136,6 +136,10 @@ public class iniciarSesion : MonoBehaviour
             if (www.result != UnityWebRequest.Result.Success)
             {
                 Debug.Log("Error al enviar la solicitud: " + www.error);
+                textInformacion.text = "Error al enviar la solicitud: " + www.error;
+                textInformacion.color = new Color(255f / 255f, 59f / 255f, 59f / 255f);
+                inputUsuario.interactable = true;
+                inputContraseña.interactable = true;
             }
             else
             {
