@@ -111,7 +111,16 @@ public class jugadorControlador : MonoBehaviour
     void moverJugador()
     {
         if(jugadorEstaAgachado == "no"){
-            RbJugador.linearVelocity = new Vector2(velocidadDeMovimiento * Input.GetAxis("Horizontal"), RbJugador.linearVelocity.y);
+            float direccionHorizontal = Input.GetAxis("Horizontal");
+            if (direccionHorizontal == 0f)
+            {
+                direccionHorizontal = valorMovimientoHorizontalJugador;
+            }
+            if (direccionHorizontal == 0f && joystick != null)
+            {
+                direccionHorizontal = joystick.Horizontal;
+            }
+            RbJugador.linearVelocity = new Vector2(velocidadDeMovimiento * direccionHorizontal, RbJugador.linearVelocity.y);
         }
    
 
