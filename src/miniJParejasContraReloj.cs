@@ -254,8 +254,8 @@ public class miniJParejasContraReloj : MonoBehaviour
     public void clickBotonRespuesta1()
     {
         cantidadDeOperacionesDelNivel = cantidadDeOperacionesDelNivel + 1;
-        validarSobreQueOperacionSeDioClick(textoBotonResultado1.text);        
         botonDeLaRespuestaSeleccionado = "botonRespuesta1";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado1.text);        
         GObotonResultado1.SetActive(false);
         inactivarBotonDeResultados();       
     }
@@ -263,8 +263,8 @@ public class miniJParejasContraReloj : MonoBehaviour
     public void clickBotonRespuesta2()
     {
         cantidadDeOperacionesDelNivel = cantidadDeOperacionesDelNivel + 1;
-        validarSobreQueOperacionSeDioClick(textoBotonResultado2.text);        
         botonDeLaRespuestaSeleccionado = "botonRespuesta2";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado2.text);        
         GObotonResultado2.SetActive(false);
         inactivarBotonDeResultados();
     }
@@ -272,8 +272,8 @@ public class miniJParejasContraReloj : MonoBehaviour
     public void clickBotonRespuesta3()
     {
         cantidadDeOperacionesDelNivel = cantidadDeOperacionesDelNivel + 1;
-        validarSobreQueOperacionSeDioClick(textoBotonResultado3.text);        
         botonDeLaRespuestaSeleccionado = "botonRespuesta3";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado3.text);        
         GObotonResultado3.SetActive(false);
         inactivarBotonDeResultados();
        
@@ -282,8 +282,8 @@ public class miniJParejasContraReloj : MonoBehaviour
     public void clickBotonRespuesta4()
     {
         cantidadDeOperacionesDelNivel = cantidadDeOperacionesDelNivel + 1;
-        validarSobreQueOperacionSeDioClick(textoBotonResultado4.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta4";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado4.text);
         GObotonResultado4.SetActive(false);
         inactivarBotonDeResultados();
        
@@ -292,8 +292,8 @@ public class miniJParejasContraReloj : MonoBehaviour
     public void clickBotonRespuesta5()
     {
         cantidadDeOperacionesDelNivel = cantidadDeOperacionesDelNivel + 1;
-        validarSobreQueOperacionSeDioClick(textoBotonResultado5.text);
         botonDeLaRespuestaSeleccionado = "botonRespuesta5";
+        validarSobreQueOperacionSeDioClick(textoBotonResultado5.text);
         GObotonResultado5.SetActive(false);
         inactivarBotonDeResultados();
        
@@ -511,10 +511,12 @@ public class miniJParejasContraReloj : MonoBehaviour
 
     public IEnumerator esperarUnTiempo()
     {
+        string operacionSeleccionada = botonDeLaOperacionSeleccionado;
+        string respuestaSeleccionada = botonDeLaRespuestaSeleccionado;
         yield return new WaitForSeconds(0.5f);
         if (tiempoRestante > 0)
         {          
-            switch (botonDeLaOperacionSeleccionado) {
+            switch (operacionSeleccionada) {
 
                 case "botonOperacion1":
                     GObotonOperacion1.SetActive(true);                   
@@ -532,7 +534,7 @@ public class miniJParejasContraReloj : MonoBehaviour
                     GObotonOperacion5.SetActive(true);                   
                     break;
             }
-            switch (botonDeLaRespuestaSeleccionado)
+            switch (respuestaSeleccionada)
             {
                 case "botonRespuesta1":
                     GObotonResultado1.SetActive(true);
@@ -564,6 +566,7 @@ public class miniJParejasContraReloj : MonoBehaviour
 
     public void seleccionarNuevoNivel(){
         audioControlador.instance.detenerMusicaDeFondoMiniJuegos();
+        PlayerPrefs.SetInt("monedas", monedasRecolectadas);
         SceneManager.LoadScene(nivelACargar);
     }
 
