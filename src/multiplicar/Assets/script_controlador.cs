@@ -1603,6 +1603,8 @@ public class script_controlador : MonoBehaviour
                     transform.localScale = Vector3.Lerp(initialScale, targetScale, timeElapsed / bounceDuration);
                     timeElapsed += Time.deltaTime;
                     yield return null;
+                } else {
+                    yield break;
                 }
             }
 
@@ -1616,6 +1618,8 @@ public class script_controlador : MonoBehaviour
                     transform.localScale = Vector3.Lerp(initialScale, targetEscalaFinal, timeElapsed / bounceDuration);
                     timeElapsed -= Time.deltaTime;
                     yield return null;
+                } else {
+                    yield break;
                 }
             }
 
