@@ -14,6 +14,7 @@ public class controlColliderPor3 : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
+        validarSiEstaEnModoConstructor();
         if(juegoEnModoConstructor == "no")
         {
             if (other.tag == "jugador")
