@@ -52,7 +52,9 @@ public class enemigoControlador2_1 : MonoBehaviour
             var posicionSiguientePatrullaje = new Vector3(Mathf.Round(puntosPatrullaje[indiceRutaPatrullaje].position.x * 100) / 100.0f,
             Mathf.Round(puntosPatrullaje[indiceRutaPatrullaje].position.y * 100) / 100.0f, 0);
 
-            if (posicionActualEnemigo == posicionSiguientePatrullaje)
+            if (posicionActualEnemigo == posicionSiguientePatrullaje ||
+                (objetivoParaSegir == puntosPatrullaje[indiceRutaPatrullaje] && !enemigo.pathPending &&
+                enemigo.remainingDistance <= enemigo.stoppingDistance))
             {
                 if (indiceRutaPatrullaje < puntosPatrullaje.Length - 1)
                 {
