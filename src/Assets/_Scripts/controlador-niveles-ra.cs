@@ -994,7 +994,7 @@ public class nivelControladorRA : MonoBehaviour {
                 obtenerValorTablaJugada();
                 validarSiSeJuegaViendoElResultado();
                 validarCodigoDeJuego();
-                string string_tiempo = tiempoDelNivel.ToString();
+                string string_tiempo = tiempoDelNivel.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // Obtener la fecha y hora actual
                 DateTime fechaHoraActual = DateTime.Now;
 
