@@ -615,6 +615,7 @@ public class miniJParejasImagenes : MonoBehaviour
     {
         audioControlador.instance.detenerMusicaDeFondoMiniJuegos();
         StartCoroutine(esperarUnTiempo());
+        PlayerPrefs.SetInt("monedas", monedasRecolectadas);
         SceneManager.LoadScene(nivelACargar);
     }
     private void aumentarPuntos()

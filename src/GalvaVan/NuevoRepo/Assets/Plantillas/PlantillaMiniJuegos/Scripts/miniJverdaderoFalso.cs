@@ -414,6 +414,7 @@ public class miniJverdaderoFalso : MonoBehaviour
         StartCoroutine(esperarUnTiempo());
         Debug.Log("CLIC 3");
         
+        PlayerPrefs.SetInt("monedas", monedasRecolectadas);
         SceneManager.LoadScene(nivelACargar);
 
     }
