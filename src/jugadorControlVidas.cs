@@ -9,6 +9,7 @@ public class jugadorControlVidas : MonoBehaviour
     public int vidasMaximas;
     public float tiempoInmune; // este campo contiene los segundos que estara inmune el jugador luego de recibir danio
     private float contadortiempoInmune;
+    bool jugadorMuriendo;
 
     public GameObject particulasMuereJugador; // este campo representa las particulas que apareceran cuando el jugador realmente muera.
 
@@ -80,7 +81,7 @@ public class jugadorControlVidas : MonoBehaviour
     /// </summary>
     public void restarVidasAlJugador()
     {
-        if (contadortiempoInmune <= 0)
+        if (contadortiempoInmune <= 0 && !jugadorMuriendo)
         {
 
             vidasActuales--;
@@ -97,6 +98,7 @@ public class jugadorControlVidas : MonoBehaviour
 
                 Instantiate(particulasMuereJugador, jugadorControlador.instance.transform.position + new Vector3(0f, 1f, 0f), jugadorControlador.instance.transform.rotation);
 
+                jugadorMuriendo = true;
                 StartCoroutine(esperarUnTiempo(3)); // esta funcion incorpora espera para simular que el personaje es comido y continuar despues del tiempo informativo
 
             }
@@ -128,6 +130,7 @@ public class jugadorControlVidas : MonoBehaviour
 
         //esto es un metodo publico de la clase nivelControlador.cs que dentro de esa clase se encuentra identificado por la palabra instance
         nivelControlador.instance.reaparecerJugador(); //esta instruccion hace que el jugador reaparezca despues de x segundos
+        jugadorMuriendo = false;
 
     }
 
