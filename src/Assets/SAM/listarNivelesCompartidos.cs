@@ -161,7 +161,7 @@ public class listarNivelesCompartidos : MonoBehaviour
                     }
                     DisplayLevels(localLevelsDictionary.Values);
                 }
-                catch (JsonReaderException jsonEx)
+                catch (Exception jsonEx)
                 {
                     Debug.Log("Error al deserializar el JSON: " + jsonEx.Message);
                     textoNotificacionesNivelesCreados.text = "Error al procesar los niveles remotos";
