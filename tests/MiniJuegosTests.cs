@@ -70,6 +70,7 @@ public class MiniJuegosTests : Juego
         Assert.True(Objeto("botonSiguiente").activeSelf);
         Hacer("pulsar miniJParejasImagenes seleccionarNuevoNivel");
         Assert.Equal("escenaNiveles", Escena);
+        Assert.Equal(780, PlayerPrefs.GetInt("monedas"));   // the coins are kept
     }
 
     [Fact]
@@ -94,6 +95,7 @@ public class MiniJuegosTests : Juego
         Assert.Equal(new[] { "2", "1", "1", "2", "380" }, Totales(Estadistica("Mini Juego Contra Reloj")));
         Hacer("pulsar miniJParejasContraReloj seleccionarNuevoNivel");
         Assert.Equal("escenaNiveles", Escena);
+        Assert.Equal(380, PlayerPrefs.GetInt("monedas"));   // the coins are kept
     }
 
     [Fact]
@@ -113,6 +115,22 @@ public class MiniJuegosTests : Juego
         Assert.True(Objeto("botonSiguiente").activeSelf);
         Hacer("pulsar miniJverdaderoFalso seleccionarNuevoNivel");
         Assert.Equal("escenaNiveles", Escena);
+        Assert.Equal(680, PlayerPrefs.GetInt("monedas"));   // the coins are kept
+    }
+
+    // A second pair answered within the half second: both pairs come back.
+    [Fact]
+    public void ContraRelojDosParejasSeguidasVuelvenAmbas()
+    {
+        TablaDel2Jugada(300);
+        Abrir("miniJContraReloj");
+        for (int i = 1; i <= 2; i++)
+        {
+            Hacer("pulsar miniJParejasContraReloj clickBotonOperacion" + i);
+            Hacer("pulsar miniJParejasContraReloj clickBotonRespuesta" + Resultado(Producto(i), true));
+        }
+        Hacer("esperar 0.6");
+        Assert.True(Objeto("botonOperacion1").activeSelf && Objeto("botonOperacion2").activeSelf);
     }
 
     // A miss with fewer than 20 coins leaves none, never a negative score.

@@ -85,6 +85,12 @@ public class TablasTests : Juego
         Hacer("tocar ataqueEsqueleto");
         Hacer("esperar 1");
         Assert.InRange(System.Math.Abs(jugador.position.x), 2f, 3f);   // thrown aside while the bounce lasts
+
+        float x = jugador.position.x;   // the touch screen's right button
+        Hacer("pulsar jugador moverJugadorParalaDerecha");
+        Hacer("esperar 1");
+        Hacer("pulsar jugador noMoverJugador");
+        Assert.InRange(jugador.position.x - x, 4.5f, 5.5f);
     }
 
     [Fact]
@@ -104,7 +110,10 @@ public class TablasTests : Juego
         Hacer("tocar checkPoint2");
         Hacer("tocar zonaDeMuerte");
         Assert.True(Objeto("textoGameOver").activeSelf);
-        Hacer("esperar 5");
+        Hacer("esperar 1");
+        Hacer("tocar zonaDeMuerte");   // touched again while dying: one death only
+        Hacer("esperar 4");
+        Assert.Single(Anfitrion.Objetos(), g => g.name == "particulasMuereJugador(Clone)");
 
         Assert.Equal(new Vector3(100, 1, 0), Comandos.Jugador().transform.position);
         Assert.Equal("3", Texto("textVidas"));
