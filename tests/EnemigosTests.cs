@@ -2,7 +2,7 @@ using Ejemplo;
 using UnityEngine;
 using Xunit;
 
-// The enemies, hazards and helpers of the levels (issue 5), played in the table scenes.
+// The enemies, hazards and helpers of the levels, played in the table scenes.
 public class EnemigosTests : Juego
 {
     [Fact]

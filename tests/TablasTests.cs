@@ -4,7 +4,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-// The table levels (issue 3) and their sounds (issue 4), played as a player does.
+// The table levels and their sounds, played as a player does.
 public class TablasTests : Juego
 {
     static string Texto(string nombre) { return Objeto(nombre).GetComponent<TMP_Text>().text; }
