@@ -23,7 +23,7 @@ public class enemigoEsqueletoCongelado : MonoBehaviour
 
     IEnumerator reInstanciarEnemigoCongelado(GameObject enemigoCongelado, Collider2D enemigoSinCongelar)
     {
-        yield return new WaitForSeconds((float)tiempoEnReaparecerEnemigo);
+        yield return new WaitForSeconds(tiempoEnReaparecerEnemigo);
 
         var x = ubicacionEnemigoCongelado.transform.position.x;
         var y = ubicacionEnemigoCongelado.transform.position.y;

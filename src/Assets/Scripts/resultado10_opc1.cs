@@ -72,7 +72,7 @@ public class resultado10_opc1 : MonoBehaviour {
 
         // Mostrar efecto de destello con duracion 0.55
         GameObject destellarEfectoPrefap;
-        destellarEfectoPrefap = Instantiate (imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        destellarEfectoPrefap = Instantiate (imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy (destellarEfectoPrefap, 0.55f);
 
         // Reproducir efecto de sonido
@@ -139,7 +139,7 @@ public class resultado10_opc1 : MonoBehaviour {
 
         // Mostrar efecto de emergia roja con duracion 0.27
         GameObject efecto2Prefap;
-        efecto2Prefap = Instantiate (imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        efecto2Prefap = Instantiate (imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy (efecto2Prefap, 0.27f);
 
         // Evaluar el nivel en el que se juega

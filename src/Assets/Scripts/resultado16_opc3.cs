@@ -64,7 +64,7 @@ public class resultado16_opc3 : MonoBehaviour
     void mostrarEfectoPorAcierto()
     {
         elementoPadre.SetActive(false);
-        GameObject efect_destroy = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        GameObject efect_destroy = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(efect_destroy, 0.55f);
         audioControlador.instance.reproducirEfectoDeSonido(14);
     }
@@ -118,7 +118,7 @@ public class resultado16_opc3 : MonoBehaviour
         {
             elementoPadre.SetActive(false);
         }
-        GameObject efect_destroy = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        GameObject efect_destroy = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy(efect_destroy, 0.27f);
 
         string nombreEscenaActiva = SceneManager.GetActiveScene().name;

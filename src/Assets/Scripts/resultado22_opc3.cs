@@ -95,7 +95,7 @@ public class resultado22_opc3 : MonoBehaviour
         elementoPadre.SetActive(false);
 
         GameObject explosionAprobadaClon;
-        explosionAprobadaClon = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        explosionAprobadaClon = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(explosionAprobadaClon, 0.55f);
 
         audioControlador.instance.reproducirEfectoDeSonido(14);
@@ -168,7 +168,7 @@ public class resultado22_opc3 : MonoBehaviour
 
 
         GameObject explosionClon;
-        explosionClon = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        explosionClon = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy(explosionClon, 0.27f);
 
         audioControlador.instance.reproducirEfectoDeSonido(13);

@@ -58,7 +58,7 @@ public class resultado25_opc2 : MonoBehaviour
     private void mostrarEfectoPorAcierto(){
         //------Mostrar efecto al golpear los obstaculos
         elementoPadre.SetActive(false);
-        GameObject explosionClon = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        GameObject explosionClon = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(explosionClon,0.55f);
         audioControlador.instance.reproducirEfectoDeSonido(14);
         //----------------------------------
@@ -106,7 +106,7 @@ public class resultado25_opc2 : MonoBehaviour
                 {
                     elementoPadre.SetActive(false);
                 }
-                GameObject explosionClon = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+                GameObject explosionClon = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
                 Destroy(explosionClon,0.27f);
                 audioControlador.instance.reproducirEfectoDeSonido(13);
                 //----------------------------------

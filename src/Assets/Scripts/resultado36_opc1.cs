@@ -71,7 +71,7 @@ public class resultado36_opc1 : MonoBehaviour
     {
         elementoPadre.SetActive(false);
 
-        GameObject particulasDestruirPanel = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        GameObject particulasDestruirPanel = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(particulasDestruirPanel, 0.55f);
 
         audioControlador.instance.reproducirEfectoDeSonido(14);
@@ -143,7 +143,7 @@ public class resultado36_opc1 : MonoBehaviour
         }
 
 
-        GameObject explosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        GameObject explosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy(explosion, 0.27f);
 
         audioControlador.instance.reproducirEfectoDeSonido(13);

@@ -69,7 +69,7 @@ public class resultado36_opc2 : MonoBehaviour
     {
         elementoPadre.SetActive(false);
 
-        GameObject particulasDestruirPanel = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        GameObject particulasDestruirPanel = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(particulasDestruirPanel, 0.55f);
 
         audioControlador.instance.reproducirEfectoDeSonido(14);
@@ -140,7 +140,7 @@ public class resultado36_opc2 : MonoBehaviour
             elementoPadre.SetActive(false);
         }
 
-        GameObject explosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        GameObject explosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy(explosion, 0.27f);
 
         audioControlador.instance.reproducirEfectoDeSonido(13);

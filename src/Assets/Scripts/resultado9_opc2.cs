@@ -93,7 +93,7 @@ public class resultado9_opc2 : MonoBehaviour
 
         elementoPadre.SetActive(false);
 
-        GameObject explosioninstantiate1 = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation) as GameObject;
+        GameObject explosioninstantiate1 = Instantiate(imagenResultados.instance.destelloAcierto, transform.position, transform.rotation);
         Destroy(explosioninstantiate1, 0.55f);
 
         audioControlador.instance.reproducirEfectoDeSonido(14);
@@ -190,7 +190,7 @@ public class resultado9_opc2 : MonoBehaviour
         }//Fin del if que comprueba si se selecciono bien o sino
 
 
-        GameObject explosioninstantiate2 = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation) as GameObject;
+        GameObject explosioninstantiate2 = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy(explosioninstantiate2, 0.27f);
 
         audioControlador.instance.reproducirEfectoDeSonido(13);
