@@ -605,7 +605,6 @@ public class miniJParejasContraReloj : MonoBehaviour
         if (correoUsuario != "")
         {
             validarCodigoDeJuego();
-            string tiempoNivel = tiempoDelNivel.ToString();
 
             System.DateTime fechaActual = System.DateTime.Now;
             string fechaActualText = fechaActual.ToString("yyyy-MM-dd HH:mm:ss");

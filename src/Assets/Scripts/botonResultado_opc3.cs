@@ -162,9 +162,6 @@ public class botonResultado_opc3 : MonoBehaviour
     //Me permite mostrar los efectos por falla
     private void mostrarEfectoPorFalla()
     {
-        int resultado_operacion = nivelControlador.instance.multiplicando * nivelControlador.instance.multiplicador;
-        int resultado_opc = valorAsignado3;
-
         GameObject explosion = Instantiate(imagenResultados.instance.explosion2, transform.position, transform.rotation);
         Destroy (explosion, 0.27f);
 
@@ -263,7 +260,6 @@ public class botonResultado_opc3 : MonoBehaviour
     //Me permite validar la finalizacion del nivel
     private void validarFinalizacionDelNivel()
     {
-        string sceneName = SceneManager.GetActiveScene().name;
         if (nivelControlador.instance.multiplicoPor0 && nivelControlador.instance.multiplicoPor1 && nivelControlador.instance.multiplicoPor2 && nivelControlador.instance.multiplicoPor3 &&  nivelControlador.instance.multiplicoPor4 &&  nivelControlador.instance.multiplicoPor5 && nivelControlador.instance.multiplicoPor6 && nivelControlador.instance.multiplicoPor7 && nivelControlador.instance.multiplicoPor8)
         {
             nivelControlador.instance.terminarNivel();

@@ -14,8 +14,6 @@ public class script_controlador_play : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        string correoJugador = PlayerPrefs.GetString("correoJugador");
-
         SceneManager.LoadScene("escenaNiveles");
         StartCoroutine(GetDataFromServer());
 

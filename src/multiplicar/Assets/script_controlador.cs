@@ -856,9 +856,6 @@ public class script_controlador : MonoBehaviour
                 contadorBit++;
                 contadorTiempoHabilitadoConvertitVozATexto++;
 
-                // CalculaBPM.
-                int bpmCalculado = Mathf.FloorToInt((Time.time * bpm) / 60f);
-
                 tiempoUltimoBeat = Time.time;
 
                 // cambiarlo cada beat

@@ -5,11 +5,6 @@ public class scriptControlLoguin : MonoBehaviour
 {
     public InputField inputField;
 
-    void Start()
-    {
-        string textoCapturado = inputField.text;
-    }
-
     void Update()
     {
         CapturarTexto();
