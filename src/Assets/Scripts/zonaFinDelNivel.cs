@@ -1,7 +1,6 @@
 using UnityEngine;
 
-public class script_24
-    : MonoBehaviour
+public class zonaFinDelNivel : MonoBehaviour
 {
 
     private void OnTriggerEnter2D(Collider2D other)
