@@ -99,7 +99,7 @@ public class resultado : MonoBehaviour
             int minimoValor1 = valorDeLaRespuesta - 1;
             int aleatorio = Random.Range(minimoValor, maximoValor);
             int aleatorio1 = Random.Range(minimoValor1, maximoValor1);
-            valorRespuestaAleatoria1 = Random.Range(aleatorio1, aleatorio);
+            valorRespuestaAleatoria1 = Random.Range(0, 2) == 0 ? aleatorio1 : aleatorio;
         }else{
 
                 int maximoValor = valorDeLaRespuesta + 4;
@@ -108,7 +108,7 @@ public class resultado : MonoBehaviour
                 int minimoValor1 = valorDeLaRespuesta - 1;
                 int aleatorio = Random.Range(minimoValor, maximoValor);
                 int aleatorio1 = Random.Range(minimoValor1, maximoValor1);
-                valorRespuestaAleatoria1 = Random.Range(aleatorio1, aleatorio);
+                valorRespuestaAleatoria1 = Random.Range(0, 2) == 0 ? aleatorio1 : aleatorio;
          }
         
         //selecionando la opcion y asignando el valor 
@@ -180,7 +180,7 @@ public class resultado : MonoBehaviour
             {
                 aleatorio1 = Random.Range(minimoValor1, maximoValor1);
             }
-            valorRespuestaAleatoria2 = Random.Range(aleatorio1, aleatorio);
+            valorRespuestaAleatoria2 = Random.Range(0, 2) == 0 ? aleatorio1 : aleatorio;
 
         }else{
 
@@ -199,7 +199,7 @@ public class resultado : MonoBehaviour
                 {
                     aleatorio1 = Random.Range(minimoValor1, maximoValor1);
                 }
-                valorRespuestaAleatoria2 = Random.Range(aleatorio1, aleatorio);
+                valorRespuestaAleatoria2 = Random.Range(0, 2) == 0 ? aleatorio1 : aleatorio;
 
         }
 
