@@ -14,6 +14,7 @@ public class script_controlador_play : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        DontDestroyOnLoad(gameObject); // la peticion sigue tras el cambio de escena
         SceneManager.LoadScene("escenaNiveles");
         StartCoroutine(GetDataFromServer());
 
@@ -67,6 +68,7 @@ public class script_controlador_play : MonoBehaviour
             // Hubo un error al enviar la solicitud
             Debug.LogError("Error al enviar datos al servidor: " + www.error);
         }
+        Destroy(gameObject);
     }
 
 }
