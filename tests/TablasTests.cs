@@ -137,11 +137,13 @@ public class TablasTests : Juego
     [Fact]
     public void ReintentarEnElResumenVuelveAlNivel()
     {
+        PlayerPrefs.SetString("ver_resultado", "off");
         Abrir("tablaDel2");
         for (int m = 0; m <= 9; m++) { Tocar(Errada()); Hacer("pulsar nivelControlador continuarJuegoDespuesDeError"); }
         Hacer("esperar 5");
         Assert.Equal("0 DE 10 - 0%", Texto("textCantidadAciertos"));
         Assert.False(Objeto("btnSiguiente").activeSelf);
+        Assert.Equal(100, Objeto("jugador").GetComponent<Animator>().parametros["pasoARealizar"]); // a failure step
 
         Hacer("pulsar resumenNivel reIntentarNivel");
         Hacer("esperar 1");

@@ -31,7 +31,7 @@ public class resumenNivel : MonoBehaviour
     public int monedasRecolectadas;
     public string nivelACargar;
     float numeroAnimacionesExito;
-    float numeroAnimacionesFallo;
+    float numeroAnimacionesFallo = 100; // los pasos por no pasar el nivel empiezan en 100
     public string[] mensajesPorExito;
     public string[] mensajesPorFalla;
 
