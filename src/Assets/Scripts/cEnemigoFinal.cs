@@ -45,7 +45,8 @@ public class cEnemigoFinal : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (juegoEnModoConstructor == "no")
+        if (juegoEnModoConstructor == "no"
+            && uiControlador.instance.estaActivoElPanelConLasOpcionesDeRespuesta == false && nivelControlador.instance.finalizoElNivel == false)
         {
             if (contadorDeMovimientos > 0f)
             {
