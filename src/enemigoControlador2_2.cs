@@ -31,6 +31,8 @@ public class enemigoControlador2_2 : MonoBehaviour
 
     void Update()
     {
+        if (uiControlador.instance.estaActivoElPanelConLasOpcionesDeRespuesta || nivelControlador.instance.finalizoElNivel)
+            return;
         transform.position = new Vector3(transform.position.x, transform.position.y, 0);
         float distanciayJugador = Vector3.Distance(jugador.position, transform.position);
 

@@ -150,6 +150,17 @@ public class TablasTests : Juego
         Assert.Equal("tablaDel2", Escena);
     }
 
+    [Fact]
+    public void AlTerminarElNivelElVigilanteDeLaTablaDel3SeQuedaQuieto()
+    {
+        Abrir("tablaDel3");
+        for (int m = 0; m <= 9; m++) Tocar(Correcta());
+        Hacer("esperar 3.2"); // it reaches the patrol point it was walking to
+        float x = enemigoControlador2_2.instance.transform.position.x;
+        Hacer("esperar 1");
+        Assert.Equal(x, enemigoControlador2_2.instance.transform.position.x);
+    }
+
     // Each table played three times, touching the first, second and third option of every group:
     // every resultadoN and resultadoN_opcM script answers right or wrong and the x9 one ends the level.
     [Fact]
