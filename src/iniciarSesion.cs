@@ -68,7 +68,7 @@ public class iniciarSesion : MonoBehaviour
             PlayerPrefs.SetString("usuario", nombreUsuarioInactivo);
 
             string datoCorreo = LimpiarTexto(inputUsuario.text);//  el texto es sanitizado
-            string datoContraseña = LimpiarTexto(inputContraseña.text); // el texto es sanitizado
+            string datoContraseña = inputContraseña.text; // la contraseña va tal como se escribe
 
 
             // hacemos backup de variable correo para guardar el correo ya que el usuario no pulso el boton desloguearme
@@ -191,7 +191,7 @@ public class iniciarSesion : MonoBehaviour
     string LimpiarTexto(string texto)
     {
         texto = texto.Trim();
-        texto = Regex.Replace(texto, @"[^a-zA-Z0-9_\-@.]", "");
+        texto = Regex.Replace(texto, @"\p{Cc}", ""); // solo caracteres de control: un correo puede llevar +
         texto = texto.Substring(0, Math.Min(texto.Length, 60));
         return texto;
     }

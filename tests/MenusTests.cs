@@ -133,20 +133,23 @@ public class MenusTests : Juego
     public void IniciarSesionConContraseñaMalaYBuenaCerrarlaYVolverAEntrar()
     {
         Abrir("menuPrincipal");
-        CrearCuenta("LuisPerez", "sesion@correo.com", "secreta123");
+        CrearCuenta("Luis Pérez", "sesion+tablas@correo.com", "secreta 123!");
         Hacer("pulsar panelCrearCuenta cerrarPanelCrearCuenta");
 
-        IniciarSesion("sesion@correo.com", "equivocada1");
+        // The account is the e-mail and password as typed: neither loses its '+', space or symbol.
+        IniciarSesion("sesiontablas@correo.com", "secreta 123!");
+        Assert.Equal("No hay ninguna cuenta con ese correo.", Texto("panelInicioDeSesion"));
+        IniciarSesion("sesion+tablas@correo.com", "secreta123?");
         Assert.Equal("La contraseña es incorrecta.", Texto("panelInicioDeSesion"));
-        IniciarSesion("sesion@correo.com", "secreta123");
-        Assert.Equal("sesion@correo.com", PlayerPrefs.GetString("usuario"));
+        IniciarSesion("sesion+tablas@correo.com", "secreta 123!");
+        Assert.Equal("sesion+tablas@correo.com", PlayerPrefs.GetString("usuario"));
 
         // Closing the session from the settings panel, then logging in again.
         Hacer("pulsar panelInicioDeSesion cerrarPanelInicioSesion");
         Hacer("pulsar panelDeConfiguracion mostrarPanelInicioDeSesion");
         Assert.Equal("", PlayerPrefs.GetString("usuario"));
         Hacer("pulsar panelDeConfiguracion mostrarPanelInicioDeSesion");
-        IniciarSesion("sesion@correo.com", "secreta123");
+        IniciarSesion("sesion+tablas@correo.com", "secreta 123!");
         Assert.Equal("activa", PlayerPrefs.GetString("estado_sesion"));
     }
 

@@ -73,7 +73,7 @@ public class crearCuenta : MonoBehaviour
 
         string nombre = LimpiarTexto(inputNombre.text);
         string email = LimpiarTexto(inputEmail.text);
-        string contraseña = LimpiarTexto(inputContraseña.text);
+        string contraseña = inputContraseña.text; // la contraseña va tal como se escribe
         string rol = LimpiarTexto(dropdownPerfil.options[dropdownPerfil.value].text);
         string edad = LimpiarTexto(dropdownEdad.options[dropdownEdad.value].text);
 
@@ -152,9 +152,9 @@ public class crearCuenta : MonoBehaviour
     // Función para limpiar el texto
     string LimpiarTexto(string texto)
     {
-        // Remover espacios y caracteres no permitidos
+        // Remover espacios al inicio y final y caracteres de control
         texto = texto.Trim(); // Remueve espacios al inicio y final
-        texto = Regex.Replace(texto, @"[^a-zA-Z0-9_\-@.]", ""); // Remueve caracteres especiales no deseados, pero permite @ y .
+        texto = Regex.Replace(texto, @"\p{Cc}", ""); // Remueve caracteres de control; conserva espacios, acentos, + y simbolos
 
         // Aplicar límite de longitud
         texto = texto.Substring(0, Math.Min(texto.Length, 100)); // Elimina caracteres adicionales si excede 100
